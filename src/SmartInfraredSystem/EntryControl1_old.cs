@@ -33,6 +33,7 @@ namespace SmartInfraredSystem
         public EntryControl1_old(melvinordbContext context)
         {
             InitializeComponent();
+            new StackedHeader.StackedHeaderDecorator(dataGridView2);
 
             dbContext = context;
 

@@ -131,6 +131,7 @@ namespace SmartInfraredSystem
             panel12 = new System.Windows.Forms.Panel();
             thermoImage = new System.Windows.Forms.PictureBox();
             tabControl1 = new System.Windows.Forms.TabControl();
+            reportBindingNavigator = new CoreBindingNavigator2();
             panel1.SuspendLayout();
             panel9.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)recordsDGV).BeginInit();
@@ -656,6 +657,8 @@ namespace SmartInfraredSystem
             panel21.AutoScroll = true;
             panel21.BackColor = System.Drawing.Color.Transparent;
             panel21.Controls.Add(tabControl1);
+            panel21.Controls.Add(reportBindingNavigator);
+            reportBindingNavigator.Dock = System.Windows.Forms.DockStyle.Bottom;
             panel21.Dock = System.Windows.Forms.DockStyle.Top;
             panel21.Location = new System.Drawing.Point(0, 24);
             panel21.Name = "panel21";

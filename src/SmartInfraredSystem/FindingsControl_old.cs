@@ -39,6 +39,7 @@ namespace SmartInfraredSystem
         public FindingsControl_old(melvinordbContext context, ReportType type, InfraredRecord? record = null)
         {
             InitializeComponent();
+            new StackedHeader.StackedHeaderDecorator(dataGridView2);
             Dock = DockStyle.Fill;
             dbContext = context;
             // Anomalies are loaded once. Ones added later do not appear in the column until the

@@ -50,6 +50,7 @@ namespace SmartInfraredSystem
         public ResultsControl(IReportService reportService, melvinordbContext dbContext, IServiceProvider serviceProvider)
         {
             InitializeComponent();
+            new StackedHeader.StackedHeaderDecorator(dataGridView2);
 
             _reportServices = reportService;
             _dbContext = dbContext;

@@ -240,9 +240,9 @@ namespace SmartInfraredSystem
             cell.Border = 0;
             table.AddCell(cell);
             var titleFont = new iTextSharp.text.Font(f_cb, 14, iTextSharp.text.Font.ITALIC);
-            // typeTitle has keys only for BeforePM and AfterPM. Any other ReportType throws
-            // KeyNotFoundException here.
-            cell = new PdfPCell(new Phrase(typeTitle[_type.ToString()], titleFont));
+            // typeTitle has keys only for BeforePM and AfterPM. Any other ReportType shows its own
+            // name in capitals.
+            cell = new PdfPCell(new Phrase(typeTitle.TryGetValue(_type.ToString(), out var title) ? title : _type.ToString().ToUpper(), titleFont));
             cell.Colspan = 5;
             cell.HorizontalAlignment = 1;
             cell.Border = 0;

@@ -1,0 +1,8 @@
+namespace MelvinorDB
+{
+    public partial class Position
+    {
+        public int PositionId { get; set; }
+        public string Name { get; set; }
+    }
+}
