@@ -181,7 +181,7 @@ namespace SmartInfraredSystem
             // 
             // Form1
             // 
-            this.ClientSize = new Size(1100, 760);
+            this.ClientSize = new Size(1320, 900);
             this.Controls.Add(this.contentPanel);
             this.Controls.Add(this.titleLabel);
             this.Controls.Add(this.menuStrip1);
@@ -189,6 +189,7 @@ namespace SmartInfraredSystem
             this.Name = "Form1";
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Smart Infrared System";
+            this.WindowState = FormWindowState.Maximized;
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
             this.ResumeLayout(false);

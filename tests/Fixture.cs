@@ -1,0 +1,134 @@
+using System.Reflection;
+using System.Threading;
+using Microsoft.EntityFrameworkCore;
+using SmartInfraredSystem;
+
+/// <summary>
+/// What the tests share: a clean database, a UI thread, answers to message boxes and access to
+/// the screens' own fields and handlers.
+/// </summary>
+public static class Fixture
+{
+    /// <summary>
+    /// Texts of the message boxes shown since the last Reset, answered with Answer.
+    /// </summary>
+    public static List<string> Messages = new List<string>();
+    public static DialogResult Answer = DialogResult.Yes;
+
+    /// <summary>
+    /// Makes the schema anew with one customer and a user of each position; every password is
+    /// "secret".
+    /// </summary>
+    public static void Reset()
+    {
+        Messages.Clear();
+        Answer = DialogResult.Yes;
+        using var db = new melvinordbContext(Program.ConnectionString);
+        db.Database.EnsureDeleted();
+        db.Database.EnsureCreated();
+        db.Customers.Add(new Customer { Name = "Acme Power", Address = "12 Main St, Springfield" });
+        foreach (var (username, fullname, position) in new[] { ("admin", "Ana Admin", 1), ("ian", "Ian Inspector", 13), ("carl", "Carl Certified", 14), ("rita", "Rita Reviewer", 15) })
+        {
+            var user = new User { Username = username, Fullname = fullname, PasswordHash = "2bb80d537b1da3e38bd30361aa855686bde0eacd7162fef6a25fe97bf527a25b" };
+            db.UserRoles.Add(new UserRole { User = user, PositionId = position });
+        }
+        db.SaveChanges();
+    }
+
+    /// <summary>
+    /// Runs the body on a UI thread of its own, pumping messages until it ends; message boxes
+    /// shown meanwhile are noted and answered.
+    /// </summary>
+    public static void Run(Func<Task> body)
+    {
+        Exception error = null;
+        var thread = new Thread(() =>
+        {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    Messages.Add(string.Join(" ", form.Controls.Cast<Control>().Select(x => x.Text)) + Get<string>(form, "msgbox_text"));
+                    form.DialogResult = Answer;
+                }
+            };
+            timer.Start();
+            try
+            {
+                Task task = body();
+                while (!task.IsCompleted)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(5);
+                }
+                task.GetAwaiter().GetResult();
+            }
+            catch (Exception ex)
+            {
+                error = ex;
+            }
+            timer.Stop();
+        });
+        thread.SetApartmentState(ApartmentState.STA);
+        thread.Start();
+        thread.Join();
+        if (error != null)
+            throw new Exception(error.Message, error);
+    }
+
+    /// <summary>
+    /// Waits, with the messages pumping, until the condition holds (at most 20 seconds).
+    /// </summary>
+    public static async Task Until(Func<bool> condition)
+    {
+        for (int i = 0; i < 2000 && !condition(); i++)
+            await Task.Delay(10);
+        Assert.True(condition(), "timed out");
+    }
+
+    public static T Get<T>(object target, string name)
+    {
+        for (var type = target.GetType(); type != null; type = type.BaseType)
+        {
+            var field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            if (field != null)
+                return (T)field.GetValue(target);
+        }
+        return default;
+    }
+
+    public static object Call(object target, string method, params object[] args)
+    {
+        return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+    }
+
+    /// <summary>
+    /// A record of the customer with the given reference number, saved as the New Record screen saves it.
+    /// </summary>
+    public static InfraredRecord AddRecord(int refno = 20260001)
+    {
+        using var db = new melvinordbContext(Program.ConnectionString);
+        var record = new InfraredRecord { Refno = refno, Customerid = db.Customers.First().Id, Refdate = DateTime.Now };
+        db.InfraredRecords.Add(record);
+        db.SaveChanges();
+        return record;
+    }
+
+    /// <summary>
+    /// Opens the screen of the menu item path on a new main window.
+    /// </summary>
+    public static T Open<T>(Form1 form, params string[] menuPath) where T : Control
+    {
+        ToolStripItemCollection items = Get<MenuStrip>(form, "menuStrip1").Items;
+        ToolStripMenuItem item = null;
+        foreach (string text in menuPath)
+        {
+            item = items.OfType<ToolStripMenuItem>().First(x => x.Text == text);
+            items = item.DropDownItems;
+        }
+        item.PerformClick();
+        return Get<Panel>(form, "contentPanel").Controls.OfType<T>().Single();
+    }
+}
