@@ -35,16 +35,21 @@ public static class Fixture
         db.SaveChanges();
     }
 
+    private static Exception _uncaught;
+    private static readonly Control Ui = StartUi();
+
     /// <summary>
-    /// Runs the body on a UI thread of its own, pumping messages until it ends; message boxes
-    /// shown meanwhile are noted and answered.
+    /// One UI thread for all tests, in a message loop; message boxes shown on it are noted and
+    /// answered.
     /// </summary>
-    public static void Run(Func<Task> body)
+    private static Control StartUi()
     {
-        Exception error = null;
+        Control ui = null;
+        var ready = new ManualResetEventSlim();
         var thread = new Thread(() =>
         {
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            ui = new Control();
+            ui.CreateControl();
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (sender, e) =>
             {
@@ -55,25 +60,41 @@ public static class Fixture
                 }
             };
             timer.Start();
+            Application.ThreadException += (sender, e) => _uncaught = _uncaught ?? e.Exception;
+            ready.Set();
+            Application.Run();
+        });
+        thread.IsBackground = true;
+        thread.SetApartmentState(ApartmentState.STA);
+        thread.Start();
+        ready.Wait();
+        return ui;
+    }
+
+    /// <summary>
+    /// Runs the body on the UI thread and waits for it; the windows it leaves open are closed.
+    /// </summary>
+    public static void Run(Func<Task> body)
+    {
+        Exception error = null;
+        var done = new ManualResetEventSlim();
+        _uncaught = null;
+        Ui.BeginInvoke(new Action(async () =>
+        {
             try
             {
-                Task task = body();
-                while (!task.IsCompleted)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(5);
-                }
-                task.GetAwaiter().GetResult();
+                await body();
             }
             catch (Exception ex)
             {
                 error = ex;
             }
-            timer.Stop();
-        });
-        thread.SetApartmentState(ApartmentState.STA);
-        thread.Start();
-        thread.Join();
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                form.Dispose();
+            done.Set();
+        }));
+        done.Wait();
+        error = error ?? _uncaught;
         if (error != null)
             throw new Exception(error.Message, error);
     }

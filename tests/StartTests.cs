@@ -41,7 +41,6 @@ public class StartTests
             Assert.IsType<ApprovalListControl>(Open<Control>(form, "Approved"));
             Assert.Equal("Approved", form.Title);
             Assert.IsType<ApprovedControl>(Open<Control>(form, "Records"));
-            form.Close();
         });
     }
 }

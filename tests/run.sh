@@ -6,8 +6,12 @@ cd "$(dirname "$0")"
 dotnet build SmartInfraredSystem.Tests.csproj -o bin/out -nologo -v q -clp:ErrorsOnly
 bash ../scripts/prepare.sh bin/out
 cd bin/out
+# The runner runs in the program's domain, with the tests' settings.
+cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.* .
+cp SmartInfraredSystem.Tests.dll.config xunit.console.exe.config
 set +e
-MONO_IOMAP=all mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe SmartInfraredSystem.Tests.dll -xml results.xml "$@"
+rm -f results.xml
+MONO_IOMAP=all mono xunit.console.exe SmartInfraredSystem.Tests.dll -noappdomain -parallel none -xml results.xml "$@"
 python3 - <<'PY'
 import sys, xml.etree.ElementTree as ET
 a = ET.parse("results.xml").getroot().find("assembly")

@@ -8,7 +8,7 @@ namespace MelvinorDB
         public string Description { get; set; }
         public double? Temp { get; set; }
         public double? Amb { get; set; }
-        public double? TempDifference { get; set; }
+        public string TempDifference { get; set; }
         public double? Emissivity { get; set; }
         public string Stage { get; set; }
         public int? AnomalyId { get; set; }

@@ -2922,12 +2922,14 @@ namespace SmartInfraredSystem
             dataGridViewCellStyle26.Format = "d";
             dataGridViewCellStyle26.NullValue = null;
             this.DateCol.DefaultCellStyle = dataGridViewCellStyle26;
+            this.DateCol.DataPropertyName = "RefDate";
             this.DateCol.HeaderText = "Date";
             this.DateCol.Name = "DateCol";
             this.DateCol.ReadOnly = true;
             // 
             // RefNoCol
             // 
+            this.RefNoCol.DataPropertyName = "RefNo";
             this.RefNoCol.HeaderText = "Ref No.";
             this.RefNoCol.Name = "RefNoCol";
             this.RefNoCol.ReadOnly = true;
