@@ -139,6 +139,7 @@ public class ApprovedControl : UserControl
         // 
         RefNoCol.AutoSizeMode = DataGridViewAutoSizeColumnMode.ColumnHeader;
         RefNoCol.FillWeight = 67.430244F;
+        RefNoCol.DataPropertyName = "RefNo";
         RefNoCol.HeaderText = "Ref No.";
         RefNoCol.Name = "RefNoCol";
         RefNoCol.ReadOnly = true;
@@ -158,6 +159,7 @@ public class ApprovedControl : UserControl
         dataGridViewCellStyle4.NullValue = null;
         DateCol.DefaultCellStyle = dataGridViewCellStyle4;
         DateCol.FillWeight = 67.430244F;
+        DateCol.DataPropertyName = "RefDate";
         DateCol.HeaderText = "Date";
         DateCol.Name = "DateCol";
         DateCol.ReadOnly = true;

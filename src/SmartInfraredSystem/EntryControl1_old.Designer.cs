@@ -223,6 +223,7 @@ namespace SmartInfraredSystem
             // 
             // RefNoCol
             // 
+            RefNoCol.DataPropertyName = "RefNo";
             RefNoCol.HeaderText = "Ref No.";
             RefNoCol.Name = "RefNoCol";
             RefNoCol.ReadOnly = true;
@@ -232,6 +233,7 @@ namespace SmartInfraredSystem
             dataGridViewCellStyle1.Format = "d";
             dataGridViewCellStyle1.NullValue = null;
             DateCol.DefaultCellStyle = dataGridViewCellStyle1;
+            DateCol.DataPropertyName = "RefDate";
             DateCol.HeaderText = "Date";
             DateCol.Name = "DateCol";
             DateCol.ReadOnly = true;

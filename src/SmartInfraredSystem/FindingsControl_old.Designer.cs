@@ -213,6 +213,7 @@ namespace SmartInfraredSystem
             // 
             // RefNoCol
             // 
+            RefNoCol.DataPropertyName = "RefNo";
             RefNoCol.HeaderText = "Ref No.";
             RefNoCol.Name = "RefNoCol";
             RefNoCol.ReadOnly = true;
@@ -222,6 +223,7 @@ namespace SmartInfraredSystem
             dataGridViewCellStyle1.Format = "d";
             dataGridViewCellStyle1.NullValue = null;
             DateCol.DefaultCellStyle = dataGridViewCellStyle1;
+            DateCol.DataPropertyName = "RefDate";
             DateCol.HeaderText = "Date";
             DateCol.Name = "DateCol";
             DateCol.ReadOnly = true;

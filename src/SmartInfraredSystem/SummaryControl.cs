@@ -468,6 +468,7 @@ namespace SmartInfraredSystem
             // 
             // RefNoCol
             // 
+            RefNoCol.DataPropertyName = "RefNo";
             RefNoCol.HeaderText = "Ref No.";
             RefNoCol.Name = "RefNoCol";
             RefNoCol.ReadOnly = true;
@@ -477,6 +478,7 @@ namespace SmartInfraredSystem
             dataGridViewCellStyle11.Format = "d";
             dataGridViewCellStyle11.NullValue = null;
             DateCol.DefaultCellStyle = dataGridViewCellStyle11;
+            DateCol.DataPropertyName = "RefDate";
             DateCol.HeaderText = "Date";
             DateCol.Name = "DateCol";
             DateCol.ReadOnly = true;
