@@ -152,4 +152,50 @@ public static class Fixture
         item.PerformClick();
         return Get<Panel>(form, "contentPanel").Controls.OfType<T>().Single();
     }
+
+    /// <summary>
+    /// A record with two reports of the type (images, a hotspot, a breaker, inspector and
+    /// reviewer), a summary of each and one added by hand, in the given status.
+    /// </summary>
+    public static InfraredRecord AddReports(ReportType type, ReportStatus status)
+    {
+        var record = AddRecord();
+        using var db = new melvinordbContext(Program.ConnectionString);
+        var image = new MemoryStream();
+        using (var bitmap = new Bitmap(40, 30))
+        {
+            Graphics.FromImage(bitmap).Clear(Color.OrangeRed);
+            bitmap.Save(image, System.Drawing.Imaging.ImageFormat.Png);
+        }
+        int ian = db.Users.Single(x => x.Username == "ian").Id, rita = db.Users.Single(x => x.Username == "rita").Id;
+        for (int n = 1; n <= 2; n++)
+        {
+            var report = new InfraredReport
+            {
+                InfraredId = record.Id, Type = type, ReportNo = n, Equipment = "Boiler " + n, Location = "Plant " + n, Component = "Burner",
+                Evaluation = "Hot terminal", Recommendation = "Tighten the lugs", BeforeDate = DateOnly.FromDateTime(new DateTime(2026, 3, 15)),
+                ImageA = image.ToArray(), ImageB = image.ToArray(), InspectedBy = ian, EvaluationBy = rita, WitnessedBy = "Walt Witness",
+                Hotspots = { new InfraredHotspot { Hotspot = "H" + n, Description = "Lug", Temp = 65.5, Amb = 30, TempDifference = "35.5", Emissivity = 0.95, Stage = "Stage 3", AnomalyId = 3 } },
+                Subjects = { new InfraredSubject { Description = "Main breaker", Rating = 100, Pole = 3, BreakerType = "MCCB", Brand = "Acme", WireSize = "50mm", LoadA = 10, LoadB = 11, LoadC = 12, Remarks = "OK" } }
+            };
+            db.InfraredReports.Add(report);
+            db.SaveChanges();
+            db.InfraredSummaries.Add(new InfraredSummary { RecordId = record.Id, ReportId = report.Id, ReportNo = n, Type = type, FromReport = true, Location = report.Location, EquipmentId = report.Equipment, Condition = report.Evaluation, AnomalyId = 3 });
+        }
+        db.InfraredSummaries.Add(new InfraredSummary { RecordId = record.Id, ReportNo = 3, Type = type, Location = "Yard", EquipmentId = "Pump 7", Condition = "Warm bearing", AnomalyId = 1 });
+        db.InfraredRecordStatus.Add(new InfraredRecordStatus { RecordId = record.Id, Type = type, Status = status, Remarks = "Check pump 7" });
+        db.SaveChanges();
+        return record;
+    }
+
+    /// <summary>
+    /// The text of a PDF file, by pdftotext.
+    /// </summary>
+    public static string PdfText(string path)
+    {
+        var process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", $"\"{path}\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+        string text = process.StandardOutput.ReadToEnd();
+        process.WaitForExit();
+        return text;
+    }
 }

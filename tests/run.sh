@@ -11,7 +11,7 @@ cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.* .
 cp SmartInfraredSystem.Tests.dll.config xunit.console.exe.config
 set +e
 rm -f results.xml
-MONO_IOMAP=all mono xunit.console.exe SmartInfraredSystem.Tests.dll -noappdomain -parallel none -xml results.xml "$@"
+mono xunit.console.exe SmartInfraredSystem.Tests.dll -noappdomain -parallel none -xml results.xml "$@"
 python3 - <<'PY'
 import sys, xml.etree.ElementTree as ET
 a = ET.parse("results.xml").getroot().find("assembly")
