@@ -14,6 +14,10 @@ public static class Fixture
     /// </summary>
     public static List<string> Messages = new List<string>();
     public static DialogResult Answer = DialogResult.Yes;
+    /// <summary>
+    /// Handles the next dialog other than a message box.
+    /// </summary>
+    public static Action<Form> OnDialog;
 
     /// <summary>
     /// Makes the schema anew with one customer and a user of each position; every password is
@@ -23,6 +27,7 @@ public static class Fixture
     {
         Messages.Clear();
         Answer = DialogResult.Yes;
+        OnDialog = null;
         using var db = new melvinordbContext(Program.ConnectionString);
         db.Database.EnsureDeleted();
         db.Database.EnsureCreated();
@@ -57,6 +62,13 @@ public static class Fixture
                 {
                     Messages.Add(string.Join(" ", form.Controls.Cast<Control>().Select(x => x.Text)) + Get<string>(form, "msgbox_text"));
                     form.DialogResult = Answer;
+                }
+                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Modal && x.GetType().Name != "MessageBoxForm");
+                if (dialog != null && OnDialog != null)
+                {
+                    var handle = OnDialog;
+                    OnDialog = null;
+                    handle(dialog);
                 }
             };
             timer.Start();

@@ -589,37 +589,44 @@ namespace SmartInfraredSystem
             // 
             // ReportNoCol
             // 
+            ReportNoCol.DataPropertyName = "ReportNo";
             ReportNoCol.HeaderText = "Report No.";
             ReportNoCol.Name = "ReportNoCol";
             // 
             // LocationCol
             // 
+            LocationCol.DataPropertyName = "Location";
             LocationCol.HeaderText = "Location";
             LocationCol.Name = "LocationCol";
             // 
             // EquipmentCol
             // 
+            EquipmentCol.DataPropertyName = "EquipmentId";
             EquipmentCol.HeaderText = "Equipment ID";
             EquipmentCol.Name = "EquipmentCol";
             // 
             // ComponentCol
             // 
+            ComponentCol.DataPropertyName = "Component";
             ComponentCol.HeaderText = "Component";
             ComponentCol.Name = "ComponentCol";
             // 
             // ConditionCol
             // 
+            ConditionCol.DataPropertyName = "Condition";
             ConditionCol.HeaderText = "Condition";
             ConditionCol.Name = "ConditionCol";
             // 
             // ActionsCol
             // 
+            ActionsCol.DataPropertyName = "CorrectiveActionsTaken";
             ActionsCol.HeaderText = "Corrective Action Taken";
             ActionsCol.Name = "ActionsCol";
             ActionsCol.Visible = false;
             // 
             // RecommendationCol
             // 
+            RecommendationCol.DataPropertyName = "Recommendation";
             RecommendationCol.HeaderText = "Recommendation";
             RecommendationCol.Name = "RecommendationCol";
             // 
@@ -710,37 +717,44 @@ namespace SmartInfraredSystem
             // 
             // ReportCol2
             // 
+            ReportCol2.DataPropertyName = "ReportNo";
             ReportCol2.HeaderText = "Report No.";
             ReportCol2.Name = "ReportCol2";
             // 
             // LocationCol2
             // 
+            LocationCol2.DataPropertyName = "Location";
             LocationCol2.HeaderText = "Location";
             LocationCol2.Name = "LocationCol2";
             // 
             // EquipCol2
             // 
+            EquipCol2.DataPropertyName = "EquipmentId";
             EquipCol2.HeaderText = "Equipment ID";
             EquipCol2.Name = "EquipCol2";
             // 
             // CompCol2
             // 
+            CompCol2.DataPropertyName = "Component";
             CompCol2.HeaderText = "Component";
             CompCol2.Name = "CompCol2";
             // 
             // ConditionCol2
             // 
+            ConditionCol2.DataPropertyName = "Condition";
             ConditionCol2.HeaderText = "Condition";
             ConditionCol2.Name = "ConditionCol2";
             // 
             // ActionsCol2
             // 
+            ActionsCol2.DataPropertyName = "CorrectiveActionsTaken";
             ActionsCol2.HeaderText = "Corrective Action Taken";
             ActionsCol2.Name = "ActionsCol2";
             ActionsCol2.Visible = false;
             // 
             // RecoCol2
             // 
+            RecoCol2.DataPropertyName = "Recommendation";
             RecoCol2.HeaderText = "Recommendation";
             RecoCol2.Name = "RecoCol2";
             // 

@@ -1,0 +1,46 @@
+using Microsoft.Extensions.DependencyInjection;
+using SmartInfraredSystem;
+using static Fixture;
+
+public class SummaryTests
+{
+    [Fact]
+    public void ShowsReportFindingsReadOnlyAndEditsAndDeletesTheOnesAddedByHand()
+    {
+        Reset();
+        AddReports(ReportType.Boiler, ReportStatus.Pending);
+        Run(async () =>
+        {
+            var form = Program.BuildServices().GetRequiredService<Form1>();
+            form.Show();
+            var control = Open<SummaryControl>(form, "Summary", "Boiler");
+            Assert.Equal("Summary Boiler", form.Title);
+            var records = Get<DataGridView>(control, "recordsDGV");
+            Call(control, "recordsDGV_CellClick", records, new DataGridViewCellEventArgs(0, 0));
+            var fromReports = Get<DataGridView>(control, "dataGridView1");
+            var byHand = Get<DataGridView>(control, "summaryDGV");
+            await Until(() => byHand.DataSource != null && byHand.Rows.Count > 0);
+
+            Assert.True(fromReports.ReadOnly);
+            Assert.Equal(new object[] { "Boiler 1", "Boiler 2" }, fromReports.Rows.Cast<DataGridViewRow>().Where(x => !x.IsNewRow).Select(x => x.Cells["EquipCol2"].Value));
+            Assert.Equal("Pump 7", byHand.Rows[0].Cells["EquipmentCol"].Value);
+
+            byHand.Rows[0].Cells["LocationCol"].Value = "Boiler house";
+            Call(control, "summaryDGV_CellEndEdit", byHand, new DataGridViewCellEventArgs(byHand.Columns["LocationCol"].Index, 0));
+            byHand.Rows[0].Cells["AnomalyCol"].Value = 4;
+            using (var db = new melvinordbContext(Program.ConnectionString))
+            {
+                var summary = db.InfraredSummaries.Single(x => !x.FromReport);
+                Assert.Equal("Boiler house", summary.Location);
+                Assert.Equal(4, summary.AnomalyId);
+            }
+
+            Call(control, "summaryDGV_CellContentClick", byHand, new DataGridViewCellEventArgs(byHand.Columns["DeleteCol"].Index, 0));
+            Assert.Contains("Record deleted successfully.", Messages.Last());
+            using (var db = new melvinordbContext(Program.ConnectionString))
+            {
+                Assert.Equal(2, db.InfraredSummaries.Count());
+            }
+        });
+    }
+}
