@@ -1,0 +1,42 @@
+using Microsoft.Extensions.DependencyInjection;
+using SmartInfraredSystem;
+using static Fixture;
+
+public class FindingsTests
+{
+    [Fact]
+    public void SavingNumbersTheReportsAndKeepsTheirSummariesThenDownloadsThePdf()
+    {
+        Reset();
+        AddReports(ReportType.Boiler, ReportStatus.Approved);
+        using (var db = new melvinordbContext(Program.ConnectionString))
+        {
+            db.InfraredReports.ToList().ForEach(x => x.ReportNo = null);
+            db.SaveChanges();
+        }
+        Run(async () =>
+        {
+            var form = Program.BuildServices().GetRequiredService<Form1>();
+            form.Show();
+            var control = Open<FindingsControl_old>(form, "Findings", "Boiler");
+            Call(control, "recordsDGV_CellClick", Get<DataGridView>(control, "recordsDGV"), new DataGridViewCellEventArgs(0, 0));
+            await Until(() => Get<Panel>(control, "panel3").Enabled);
+            var reports = Get<BindingSource>(control, "infraredReportBindingSource");
+            reports.Position = 1;
+            ((InfraredReport)reports.Current).Equipment = "Boiler 2B";
+
+            Call(control, "button1_Click", null, EventArgs.Empty);
+            Assert.Contains("Changes saved successfully.", Messages.Last());
+            using (var db = new melvinordbContext(Program.ConnectionString))
+            {
+                Assert.Equal(new int?[] { 1, 2 }, db.InfraredReports.OrderBy(x => x.Id).Select(x => x.ReportNo).ToArray());
+                Assert.Equal(new[] { "Boiler 1", "Boiler 2B" }, db.InfraredSummaries.Where(x => x.FromReport).OrderBy(x => x.ReportNo).Select(x => x.EquipmentId).ToArray());
+            }
+
+            Call(control, "addReportBtn_Click", null, EventArgs.Empty);
+            await Until(() => Messages.Last().Contains("Download"));
+            Assert.Contains("Download Complete!", Messages.Last());
+            Assert.Contains("Boiler 2B", PdfText(Path.Combine("pdf", "20260001_Boiler.pdf")));
+        });
+    }
+}
