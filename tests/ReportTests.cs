@@ -63,4 +63,125 @@ public class ReportTests
             Assert.Equal(record.Id, ((InfraredRecordStatus)boiler.Rows[0].DataBoundItem).RecordId);
         });
     }
+
+    [Fact]
+    public void SavingNumbersReportsPerTypeAndTheNavigatorDeletesOneWithItsSummary()
+    {
+        Reset();
+        var record = AddReports(ReportType.Boiler, ReportStatus.Pending);
+        using (var db = new melvinordbContext(Program.ConnectionString))
+        {
+            db.InfraredReports.ToList().ForEach(x => x.ReportNo = null);
+            db.InfraredReports.Add(new InfraredReport { InfraredId = record.Id, Type = ReportType.AfterPM });
+            db.SaveChanges();
+        }
+
+        Run(async () =>
+        {
+            var form = Program.BuildServices().GetRequiredService<Form1>();
+            form.Show();
+            var control = await OpenRecord(form, ReportType.Boiler, "2026");
+            Get<Button>(control, "button3").PerformClick();
+            await Until(() => Messages.Any());
+            using (var db = new melvinordbContext(Program.ConnectionString))
+            {
+                Assert.Equal(new int?[] { 1, 2 }, db.InfraredReports.Where(x => x.Type == ReportType.Boiler).OrderBy(x => x.Id).Select(x => x.ReportNo).ToArray());
+                Assert.Equal(1, db.InfraredReports.Single(x => x.Type == ReportType.AfterPM).ReportNo);
+            }
+
+            var reports = Get<BindingSource>(control, "infraredReportBindingSource");
+            reports.Position = 0;
+            int deleted = ((InfraredReport)reports.Current).Id;
+            var navigator = Get<CoreBindingNavigator2>(control, "reportBindingNavigator");
+            Call(control, "ReportBindingNavigator_ItemClicked", navigator, new ToolStripItemClickedEventArgs(navigator.Items["bindingNavigatorDeleteItem"]));
+            Assert.Contains("Are you sure you want to delete this record?", Messages.Last());
+            using (var db = new melvinordbContext(Program.ConnectionString))
+            {
+                Assert.False(db.InfraredReports.Any(x => x.Id == deleted));
+                Assert.False(db.InfraredSummaries.Any(x => x.ReportId == deleted));
+                Assert.Single(db.InfraredReports.Where(x => x.Type == ReportType.Boiler));
+            }
+        });
+    }
+
+    [Fact]
+    public void SavingKeepsOneSummaryPerReportAndTheStatusDecidesTheCheckboxAndThePdfButton()
+    {
+        Reset();
+        var record = AddRecord();
+        Run(async () =>
+        {
+            var form = Program.BuildServices().GetRequiredService<Form1>();
+            form.Show();
+            var control = await OpenRecord(form, ReportType.Boiler, "acme");
+            var save = Get<Button>(control, "button3");
+            save.PerformClick();
+            await Until(() => Messages.Count == 1);
+            save.PerformClick();
+            await Until(() => Messages.Count == 2);
+            using (var db = new melvinordbContext(Program.ConnectionString))
+            {
+                Assert.Equal(db.InfraredReports.Select(x => x.Id).ToArray(), db.InfraredSummaries.Select(x => x.ReportId.Value).ToArray());
+                Assert.Equal(ReportStatus.NotApproved, db.InfraredRecordStatus.Single().Status);
+                db.InfraredRecordStatus.Single().Status = ReportStatus.Set;
+                db.SaveChanges();
+            }
+
+            control = await OpenRecord(form, ReportType.Boiler, "acme");
+            Assert.True(Get<CheckBox>(control, "approvalCheckbox").Checked);
+            Assert.False(Get<Button>(control, "button2").Enabled);
+            using (var db = new melvinordbContext(Program.ConnectionString))
+            {
+                db.InfraredRecordStatus.Single().Status = ReportStatus.Approved;
+                db.SaveChanges();
+            }
+
+            control = await OpenRecord(form, ReportType.Boiler, "acme");
+            Assert.True(Get<CheckBox>(control, "approvalCheckbox").Checked);
+            Assert.False(Get<CheckBox>(control, "approvalCheckbox").Enabled);
+            Assert.True(Get<Button>(control, "button2").Enabled);
+        });
+    }
+
+    [Fact]
+    public void DatesPeopleAndImagesAreSavedToTheReport()
+    {
+        Reset();
+        AddRecord();
+        Run(async () =>
+        {
+            var form = Program.BuildServices().GetRequiredService<Form1>();
+            form.Show();
+            var control = await OpenRecord(form, ReportType.Boiler, "acme");
+            var before = Get<TextBox>(control, "beforeText");
+            Call(control, "TextBoxDate_Click", before, EventArgs.Empty);
+            before.Text = "03/1";
+            before.Text = "03/15/2026";
+            Get<ComboBox>(control, "inspectorCombo2").SelectedIndex = 1;
+            Get<ComboBox>(control, "reviewerCombo").SelectedIndex = 1;
+
+            var thermo = Get<PictureBox>(control, "thermoImage");
+            thermo.Image = new Bitmap(400, 300);
+            Call(control, "OnPictureBoxImageChanged", thermo);
+            int width = thermo.Image.Width;
+            Get<TrackBar>(control, "ThermoTrackBar").Value = 200;
+            Assert.Equal(2 * width, thermo.Width);
+
+            using var db = new melvinordbContext(Program.ConnectionString);
+            var report = db.InfraredReports.Single();
+            Assert.Equal("March 15, 2026", report.BeforeDate?.ToString("MMMM dd, yyyy"));
+            Assert.Equal(db.Users.Single(x => x.Username == "ian").Id, report.InspectedBy);
+            Assert.Equal(db.Users.Single(x => x.Username == "rita").Id, report.EvaluationBy);
+            Assert.Equal(width, Image.FromStream(new MemoryStream(report.ImageA)).Width);
+        });
+    }
+
+    [Fact]
+    public void TemperatureRiseGradesIntoTheCategoryOfItsBand()
+    {
+        Reset();
+        var service = Program.BuildServices().GetRequiredService<IReportService>();
+        var grades = new[] { -3, 10, 10.5, 20, 40, 40.1 }.Select(x => service.GetAnomalyAsync(x).Result.Label);
+        Assert.Equal(new[] { "ADVISORY", "ADVISORY", "INTERMEDIATE", "INTERMEDIATE", "SERIOUS", "IMMEDIATE" }, grades);
+    }
 }

@@ -4,18 +4,16 @@ using Microsoft.EntityFrameworkCore;
 
 namespace Melvinor.Services
 {
+    /// <summary>
+    /// Each call works on a context of its own, so that the screens' overlapping calls (a grid
+    /// formats its cells while a grade is looked up) never share one.
+    /// </summary>
     public class ReportService : IReportService
     {
-        private readonly melvinordbContext _dbContext;
-
-        public ReportService(melvinordbContext dbContext)
-        {
-            _dbContext = dbContext;
-        }
-
         public async Task<List<InfraredRecordStatus>> GetRecordStatusandType(ReportStatus status, ReportType type)
         {
-            return await _dbContext.InfraredRecordStatus.AsNoTracking()
+            using var dbContext = new melvinordbContext();
+            return await dbContext.InfraredRecordStatus
                 .Include(x => x.Record).ThenInclude(x => x.Customer)
                 .Where(x => x.Status == status && x.Type == type)
                 .ToListAsync();
@@ -32,17 +30,18 @@ namespace Melvinor.Services
         /// </summary>
         public async Task UpdateRecordStatus(UpdateRecordStatusRequest request)
         {
-            var status = await _dbContext.InfraredRecordStatus
+            using var dbContext = new melvinordbContext();
+            var status = await dbContext.InfraredRecordStatus
                 .FirstOrDefaultAsync(x => x.RecordId == request.RecordId && x.Type == request.Type);
 
             if (status == null)
             {
                 status = new InfraredRecordStatus { RecordId = request.RecordId, Type = request.Type };
-                _dbContext.InfraredRecordStatus.Add(status);
+                dbContext.InfraredRecordStatus.Add(status);
             }
 
             status.Status = request.Status;
-            await _dbContext.SaveChangesAsync();
+            await dbContext.SaveChangesAsync();
         }
 
         /// <summary>
@@ -51,7 +50,8 @@ namespace Melvinor.Services
         /// </summary>
         public async Task<InfraredAnomaly> GetAnomalyAsync(double temperatureRise)
         {
-            var anomalies = await _dbContext.InfraredAnomalies.AsNoTracking().ToListAsync();
+            using var dbContext = new melvinordbContext();
+            var anomalies = await dbContext.InfraredAnomalies.ToListAsync();
             return anomalies
                 .OrderBy(x => x.MaxDifference ?? double.MaxValue)
                 .FirstOrDefault(x => x.MaxDifference == null || temperatureRise <= x.MaxDifference);
@@ -59,7 +59,8 @@ namespace Melvinor.Services
 
         public async Task<InfraredAnomaly> GetAnomalyByIdAsync(int id)
         {
-            return await _dbContext.InfraredAnomalies.AsNoTracking().FirstOrDefaultAsync(x => x.Id == id);
+            using var dbContext = new melvinordbContext();
+            return await dbContext.InfraredAnomalies.FirstOrDefaultAsync(x => x.Id == id);
         }
     }
 }
