@@ -144,7 +144,7 @@ public class ReportTests
     }
 
     [Fact]
-    public void DatesPeopleAndImagesAreSavedToTheReport()
+    public void FieldsDatesPeopleAndImagesAreSavedToTheReport()
     {
         Reset();
         AddRecord();
@@ -159,6 +159,12 @@ public class ReportTests
             before.Text = "03/15/2026";
             Get<ComboBox>(control, "inspectorCombo2").SelectedIndex = 1;
             Get<ComboBox>(control, "reviewerCombo").SelectedIndex = 1;
+            Get<TabControl>(control, "tabControl1").SelectedIndex = 1;
+            Get<TextBox>(control, "equipText").Focus();
+            Get<TextBox>(control, "equipText").Text = "Boiler 9";
+            Get<TextBox>(control, "locationText").Focus();
+            var navigator = Get<CoreBindingNavigator2>(control, "reportBindingNavigator");
+            Call(control, "ReportBindingNavigator_ItemClicked", navigator, new ToolStripItemClickedEventArgs(navigator.Items["naviSaveBtn"]));
 
             var thermo = Get<PictureBox>(control, "thermoImage");
             thermo.Image = new Bitmap(400, 300);
@@ -170,6 +176,7 @@ public class ReportTests
             using var db = new melvinordbContext(Program.ConnectionString);
             var report = db.InfraredReports.Single();
             Assert.Equal("March 15, 2026", report.BeforeDate?.ToString("MMMM dd, yyyy"));
+            Assert.Equal("Boiler 9", report.Equipment);
             Assert.Equal(db.Users.Single(x => x.Username == "ian").Id, report.InspectedBy);
             Assert.Equal(db.Users.Single(x => x.Username == "rita").Id, report.EvaluationBy);
             Assert.Equal(width, Image.FromStream(new MemoryStream(report.ImageA)).Width);
