@@ -16,8 +16,7 @@ public class RecordsTests
             form.Show();
             var control = Open<ApprovedControl>(form, "Records");
             var grid = Get<DataGridView>(control, "recordsDGV");
-            _ = grid.Rows[0].Cells["CustomerCol"].FormattedValue;
-            Assert.Equal("Acme Power", grid.Rows[0].Cells["CustomerCol"].Value);
+            Assert.Equal("Acme Power", grid.Rows[0].Cells["CustomerCol"].FormattedValue);
             Assert.Equal(20260001, grid.Rows[0].Cells["RefNoCol"].Value);
 
             Get<TextBox>(control, "searchTextBox").Text = "0002";

@@ -131,7 +131,7 @@ namespace SmartInfraredSystem
                     }
                 }
 
-                recordsDGV.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = cellValue;
+                e.Value = cellValue;
             }
 
             // Pending lists approve; any other list revokes. Only Admin or President positions see

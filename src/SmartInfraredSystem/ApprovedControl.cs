@@ -237,7 +237,7 @@ public class ApprovedControl : UserControl
                     .GetValue(referenceValue);
             }
 
-            recordsDGV.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = referenceValue;
+            e.Value = referenceValue;
         }
     }
 

@@ -1541,14 +1541,15 @@ namespace SmartInfraredSystem
                 e.FormattingApplied = true;
             }
 
-            // The category label is looked up from the AnomalyId in the column to its left.
+            // The category label is looked up from the AnomalyId in the column to its left, once
+            // while the cell is empty: writing the cell formats it again.
             if (e.ColumnIndex == 8)
             {
                 Console.WriteLine();
 
                 var value = dataGridView2.Rows[e.RowIndex].Cells[e.ColumnIndex - 1]?.Value?.ToString();
 
-                if (value != null)
+                if (value != null && e.Value == null)
                 {
                     int parsedValue = int.Parse(value);
 
