@@ -39,4 +39,33 @@ public class FindingsTests
             Assert.Contains("Boiler 2B", PdfText(Path.Combine("pdf", "20260001_Boiler.pdf")));
         });
     }
+
+    [Fact]
+    public void PickingAnotherRecordLoadsItAndTheHotspotGridFollowsTheNavigator()
+    {
+        Reset();
+        AddReports(ReportType.Boiler, ReportStatus.NotApproved);
+        var second = AddReports(ReportType.Boiler, ReportStatus.NotApproved, 20260002);
+        Run(async () =>
+        {
+            var form = Program.BuildServices().GetRequiredService<Form1>();
+            form.Show();
+            var control = Open<FindingsControl_old>(form, "Findings", "Boiler");
+            var records = Get<DataGridView>(control, "recordsDGV");
+            Call(control, "recordsDGV_CellClick", records, new DataGridViewCellEventArgs(0, 0));
+            await Until(() => Get<TextBox>(control, "refNoText").Text == "20260001");
+            Call(control, "recordsDGV_CellClick", records, new DataGridViewCellEventArgs(0, 1));
+            await Until(() => Get<TextBox>(control, "refNoText").Text == "20260002");
+            var reports = Get<BindingSource>(control, "infraredReportBindingSource");
+            Assert.Equal(new int?[] { second.Id, second.Id }, reports.Cast<InfraredReport>().Select(x => x.InfraredId));
+
+            var hotspots = Get<DataGridView>(control, "dataGridView2");
+            Assert.Equal("H1", hotspots.Rows[0].Cells[0].Value);
+            reports.Position = 1;
+            Assert.Equal("H2", hotspots.Rows[0].Cells[0].Value);
+            Call(control, "button1_Click", null, EventArgs.Empty);
+            using var db = new melvinordbContext(Program.ConnectionString);
+            Assert.Equal(new[] { "H1", "H2", "H1", "H2" }, db.InfraredHotspots.OrderBy(x => x.Id).Select(x => x.Hotspot).ToArray());
+        });
+    }
 }

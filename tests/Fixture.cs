@@ -169,9 +169,9 @@ public static class Fixture
     /// A record with two reports of the type (images, a hotspot, a breaker, inspector and
     /// reviewer), a summary of each and one added by hand, in the given status.
     /// </summary>
-    public static InfraredRecord AddReports(ReportType type, ReportStatus status)
+    public static InfraredRecord AddReports(ReportType type, ReportStatus status, int refno = 20260001)
     {
-        var record = AddRecord();
+        var record = AddRecord(refno);
         using var db = new melvinordbContext(Program.ConnectionString);
         var image = new MemoryStream();
         using (var bitmap = new Bitmap(40, 30))

@@ -32,4 +32,30 @@ public class NewRecordTests
             Assert.Single(InfraredRecord.GetRecords());
         });
     }
+
+    [Fact]
+    public void PickingARecordShowsItsCustomerAndReportsAndTheNextRecordAfterIt()
+    {
+        Reset();
+        AddReports(ReportType.Boiler, ReportStatus.NotApproved);
+        var second = AddReports(ReportType.Boiler, ReportStatus.NotApproved, 20260002);
+        Run(async () =>
+        {
+            var form = Program.BuildServices().GetRequiredService<Form1>();
+            form.Show();
+            var control = Open<EntryControl1_old>(form, "New Record");
+            var records = Get<DataGridView>(control, "recordsDGV");
+            Call(control, "recordsDGV_CellClick", records, new DataGridViewCellEventArgs(0, 0));
+            await Until(() => Get<TextBox>(control, "refNoText").Text == "20260001");
+            Assert.Equal("Acme Power", Get<ComboBox>(control, "customerComboBox").Text);
+            Assert.Equal("12 Main St, Springfield", Get<TextBox>(control, "customerAddressText").Text);
+
+            Call(control, "recordsDGV_CellClick", records, new DataGridViewCellEventArgs(0, 1));
+            await Until(() => Get<TextBox>(control, "refNoText").Text == "20260002");
+            var reports = Get<BindingSource>(control, "infraredReportBindingSource");
+            Assert.Equal(new int?[] { second.Id, second.Id }, reports.Cast<InfraredReport>().Select(x => x.InfraredId));
+            reports.Position = 1;
+            Assert.Equal("H2", Get<DataGridView>(control, "dataGridView2").Rows[0].Cells[0].Value);
+        });
+    }
 }

@@ -184,6 +184,56 @@ public class ReportTests
     }
 
     [Fact]
+    public void PickingAnotherRecordLoadsItAndTheHotspotGridFollowsTheNavigator()
+    {
+        Reset();
+        AddReports(ReportType.Boiler, ReportStatus.NotApproved);
+        var second = AddReports(ReportType.Boiler, ReportStatus.NotApproved, 20260002);
+        Run(async () =>
+        {
+            var form = Program.BuildServices().GetRequiredService<Form1>();
+            form.Show();
+            var control = await OpenRecord(form, ReportType.Boiler, "20260001");
+            Get<TextBox>(control, "searchText").Text = "20260002";
+            Call(control, "recordsDGV_CellClick", Get<DataGridView>(control, "recordsDGV"), new DataGridViewCellEventArgs(0, 0));
+            await Until(() => Get<TextBox>(control, "refNoText").Text == "20260002");
+            var reports = Get<BindingSource>(control, "infraredReportBindingSource");
+            Assert.Equal(new int?[] { second.Id, second.Id }, reports.Cast<InfraredReport>().Select(x => x.InfraredId));
+
+            var hotspots = Get<DataGridView>(control, "dataGridView2");
+            Assert.Equal("H1", hotspots.Rows[0].Cells[0].Value);
+            reports.Position = 1;
+            Assert.Equal("H2", hotspots.Rows[0].Cells[0].Value);
+            Get<Button>(control, "button3").PerformClick();
+            await Until(() => Messages.Any());
+            using var db = new melvinordbContext(Program.ConnectionString);
+            Assert.Equal(new[] { "H1", "H2", "H1", "H2" }, db.InfraredHotspots.OrderBy(x => x.Id).Select(x => x.Hotspot).ToArray());
+        });
+    }
+
+    [Fact]
+    public void TheSummaryTakesTheHighestGradedHotspotOverAnUngradedOne()
+    {
+        Reset();
+        var record = AddRecord();
+        using (var db = new melvinordbContext(Program.ConnectionString))
+        {
+            db.InfraredReports.Add(new InfraredReport { InfraredId = record.Id, Type = ReportType.Boiler, Hotspots = { new InfraredHotspot { Hotspot = "H1", AnomalyId = 3 }, new InfraredHotspot { Hotspot = "H2" } } });
+            db.SaveChanges();
+        }
+        Run(async () =>
+        {
+            var form = Program.BuildServices().GetRequiredService<Form1>();
+            form.Show();
+            var control = await OpenRecord(form, ReportType.Boiler, "acme");
+            Get<Button>(control, "button3").PerformClick();
+            await Until(() => Messages.Any());
+            using var db = new melvinordbContext(Program.ConnectionString);
+            Assert.Equal(3, db.InfraredSummaries.Single().AnomalyId);
+        });
+    }
+
+    [Fact]
     public void TemperatureRiseGradesIntoTheCategoryOfItsBand()
     {
         Reset();

@@ -122,6 +122,8 @@ namespace SmartInfraredSystem
             ClearForm(panel2);
             ClearForm(panel3);
             infraredReportBindingSource?.Clear();
+            // A fresh source, because Mono's listeners of the old one fail when SetRecord refills it.
+            infraredReportBindingSource = new BindingSource();
             dataGridView2.DataSource = null;
             dataGridView3.DataSource = null;
             refImage.Image = null;
@@ -519,16 +521,16 @@ namespace SmartInfraredSystem
             
             dataGridView2.DataBindings.Clear();
             dataGridView2.AutoGenerateColumns = false;
-            dataGridView2.DataSource = infraredReportBindingSource;
             // With DataMember set to the child collection, the grid shows the hotspots of the
             // current report and follows the binding source's position.
-            dataGridView2.DataMember = nameof(InfraredReport.Hotspots);
+            dataGridView2.DataSource = new BindingSource { DataSource = infraredReportBindingSource, DataMember = nameof(InfraredReport.Hotspots) };
+            // Mono leaves the grid editing a removed blank row, whose empty text would overwrite the first hotspot.
+            dataGridView2.CancelEdit();
             dataGridView2.ReadOnly = false;
 
             dataGridView3.DataBindings.Clear();
             dataGridView3.AutoGenerateColumns = false;
-            dataGridView3.DataSource = infraredReportBindingSource;
-            dataGridView3.DataMember = nameof(InfraredReport.Subjects);
+            dataGridView3.DataSource = new BindingSource { DataSource = infraredReportBindingSource, DataMember = nameof(InfraredReport.Subjects) };
 
             // Moving to the last report and back to the first makes PositionChanged and
             // CurrentChanged fire for the first report when there are several. With a single
@@ -576,6 +578,8 @@ namespace SmartInfraredSystem
 
         private void InfraredReportBindingSource_CurrentChanged(object sender, EventArgs e)
         {
+            // Ends an open hotspot edit before the grid takes the next report's rows; Mono would commit it there.
+            dataGridView2.EndEdit();
             var record = infraredReportBindingSource?.Current as InfraredReport;
             if (record != null)
             {

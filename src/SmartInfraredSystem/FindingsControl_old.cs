@@ -130,6 +130,8 @@ namespace SmartInfraredSystem
             if (infraredReportBindingSource != null)
             {
                 infraredReportBindingSource.Clear();
+                // A fresh source, because Mono's listeners of the old one fail when SetRecord refills it.
+                infraredReportBindingSource = new BindingSource();
             }
             dataGridView2.DataSource = null;
             dataGridView3.DataSource = null;
@@ -591,16 +593,16 @@ namespace SmartInfraredSystem
            
             dataGridView2.DataBindings.Clear();
             dataGridView2.AutoGenerateColumns = false;
-            dataGridView2.DataSource = infraredReportBindingSource;
             // DataMember "Hotspots" binds the grid to the current report's child list, so it
             // follows Position.
-            dataGridView2.DataMember = "Hotspots";
+            dataGridView2.DataSource = new BindingSource { DataSource = infraredReportBindingSource, DataMember = "Hotspots" };
+            // Mono leaves the grid editing a removed blank row, whose empty text would overwrite the first hotspot.
+            dataGridView2.CancelEdit();
             dataGridView2.ReadOnly = false;
             
             dataGridView3.DataBindings.Clear();
             dataGridView3.AutoGenerateColumns = false;
-            dataGridView3.DataSource = infraredReportBindingSource;
-            dataGridView3.DataMember = "Subjects";
+            dataGridView3.DataSource = new BindingSource { DataSource = infraredReportBindingSource, DataMember = "Subjects" };
 
 
             // Moving to the last report and then back to 0 makes PositionChanged and
@@ -650,6 +652,8 @@ namespace SmartInfraredSystem
         /// </summary>
         private void InfraredReportBindingSource_CurrentChanged(object? sender, EventArgs e)
         {
+            // Ends an open hotspot edit before the grid takes the next report's rows; Mono would commit it there.
+            dataGridView2.EndEdit();
             var dr = (InfraredReport)infraredReportBindingSource?.Current;
             if (dr != null)
             {

@@ -77,8 +77,10 @@ namespace SmartInfraredSystem
 
         private void newRecordMenuItem_Click(object sender, EventArgs e)
         {
-            var control = _serviceProvider.GetRequiredService<EntryControl1_old>();
-            control.LoadData(InfraredRecord.GetRecords(), _serviceProvider.GetRequiredService<melvinordbContext>().Customers.ToList());
+            // The customers come from the context the screen queries, so it can select a record's own.
+            var dbContext = _serviceProvider.GetRequiredService<melvinordbContext>();
+            var control = new EntryControl1_old(dbContext);
+            control.LoadData(InfraredRecord.GetRecords(), dbContext.Customers.ToList());
             ShowControl("New Record", control);
         }
 

@@ -42,7 +42,6 @@ namespace SmartInfraredSystem
                 .AddTransient<ApprovalListControl>()
                 .AddTransient<ApprovalControl>()
                 .AddTransient<RemarksForm>()
-                .AddTransient<EntryControl1_old>()
                 .AddTransient<LoginForm>()
                 .AddTransient<Form1>()
                 .BuildServiceProvider();

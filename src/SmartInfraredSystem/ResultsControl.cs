@@ -202,6 +202,8 @@ namespace SmartInfraredSystem
             if (this.infraredReportBindingSource != null)
             {
                 this.infraredReportBindingSource.Clear();
+                // A fresh source, because Mono's listeners of the old one fail when SetRecord refills it.
+                this.infraredReportBindingSource = new BindingSource();
             }
 
             this.dataGridView2.DataSource = null;
@@ -834,17 +836,17 @@ namespace SmartInfraredSystem
 
             this.dataGridView2.DataBindings.Clear();
             this.dataGridView2.AutoGenerateColumns = false;
-            this.dataGridView2.DataSource = infraredReportBindingSource;
             // The grid follows the binding source's current report and shows its Hotspots
             // collection.
-            this.dataGridView2.DataMember = "Hotspots"; // Bind to the navigation property
+            this.dataGridView2.DataSource = new BindingSource { DataSource = infraredReportBindingSource, DataMember = "Hotspots" }; // Bind to the navigation property
+            // Mono leaves the grid editing a removed blank row, whose empty text would overwrite the first hotspot.
+            this.dataGridView2.CancelEdit();
             dataGridView2.ReadOnly = false;
 
 
             this.dataGridView3.DataBindings.Clear();
             this.dataGridView3.AutoGenerateColumns = false;
-            this.dataGridView3.DataSource = infraredReportBindingSource;
-            this.dataGridView3.DataMember = "Subjects"; // Bind to the navigation property
+            this.dataGridView3.DataSource = new BindingSource { DataSource = infraredReportBindingSource, DataMember = "Subjects" }; // Bind to the navigation property
 
             // A new BindingSource starts at position 0, so assigning 0 alone would not raise
             // PositionChanged. Jumping to the last item first makes the second assignment a real
@@ -894,6 +896,8 @@ namespace SmartInfraredSystem
         /// </summary>
         private void InfraredReportBindingSource_CurrentChanged(object sender, EventArgs e)
         {
+            // Ends an open hotspot edit before the grid takes the next report's rows; Mono would commit it there.
+            this.dataGridView2.EndEdit();
             InfraredReport model = (InfraredReport)infraredReportBindingSource?.Current;
             if (model != null && model.Id != 0)
             {
@@ -1081,7 +1085,7 @@ namespace SmartInfraredSystem
                     .FirstOrDefaultAsync();
 
                     var firstAnomaly = await _dbContext.InfraredHotspots
-                    .Where(x => x.ReportId == report.Id)
+                    .Where(x => x.ReportId == report.Id && x.AnomalyId != null)
                     .OrderByDescending(x => x.AnomalyId)
                     .FirstOrDefaultAsync();
 
@@ -2901,6 +2905,7 @@ namespace SmartInfraredSystem
             this.searchText.Name = "searchText";
             this.searchText.Size = new System.Drawing.Size(180, 23);
             this.searchText.TabIndex = 2;
+            this.searchText.TextChanged += new System.EventHandler(this.searchText_TextChanged);
             // 
             // panel17
             // 
