@@ -24,6 +24,13 @@ public class FindingsTests
             var reports = Get<BindingSource>(control, "infraredReportBindingSource");
             reports.Position = 1;
             ((InfraredReport)reports.Current).Equipment = "Boiler 2B";
+            var after = Get<TextBox>(control, "afterText");
+            Call(control, "TextBoxDate_Click", after, EventArgs.Empty);
+            PickDay(Get<DateTimePicker>(control, "dateTimePicker"), new DateTime(2026, 4, 20));
+            Assert.Equal("04/20/2026", after.Text);
+            var hotspots = Get<DataGridView>(control, "dataGridView2");
+            Pick(hotspots, hotspots.Rows[0].Cells["AnomalyLabelCol"], "IMMEDIATE");
+            Assert.Equal("IMMEDIATE", hotspots.Rows[0].Cells["AnomalyLabelCol"].FormattedValue);
 
             Call(control, "button1_Click", null, EventArgs.Empty);
             Assert.Contains("Changes saved successfully.", Messages.Last());
@@ -31,6 +38,8 @@ public class FindingsTests
             {
                 Assert.Equal(new int?[] { 1, 2 }, db.InfraredReports.OrderBy(x => x.Id).Select(x => x.ReportNo).ToArray());
                 Assert.Equal(new[] { "Boiler 1", "Boiler 2B" }, db.InfraredSummaries.Where(x => x.FromReport).OrderBy(x => x.ReportNo).Select(x => x.EquipmentId).ToArray());
+                Assert.Equal("04/20/2026", db.InfraredReports.OrderBy(x => x.Id).Last().AfterDate?.ToString("MM/dd/yyyy"));
+                Assert.Equal(4, db.InfraredHotspots.Single(x => x.Hotspot == "H2").AnomalyId);
             }
 
             Call(control, "addReportBtn_Click", null, EventArgs.Empty);

@@ -201,6 +201,29 @@ public static class Fixture
     }
 
     /// <summary>
+    /// Drops the picker's calendar down and clicks the day in it, as Mono's calendar does.
+    /// </summary>
+    public static void PickDay(DateTimePicker picker, DateTime day)
+    {
+        Call(picker, "DropDownMonthCalendar");
+        var calendar = Get<MonthCalendar>(picker, "month_calendar");
+        calendar.SetDate(day);
+        Call(calendar, "OnDateSelected", new DateRangeEventArgs(day, day));
+    }
+
+    /// <summary>
+    /// Enters the combo box cell and picks the item with the text from its drop-down, as a click does.
+    /// </summary>
+    public static void Pick(DataGridView grid, DataGridViewCell cell, string text)
+    {
+        grid.CurrentCell = cell;
+        grid.BeginEdit(true);
+        var combo = (ComboBox)grid.EditingControl;
+        combo.SelectedIndex = combo.FindStringExact(text);
+        Call(combo, "OnSelectionChangeCommitted", EventArgs.Empty);
+    }
+
+    /// <summary>
     /// The text of a PDF file, by pdftotext.
     /// </summary>
     public static string PdfText(string path)

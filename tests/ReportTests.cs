@@ -156,7 +156,8 @@ public class ReportTests
             var before = Get<TextBox>(control, "beforeText");
             Call(control, "TextBoxDate_Click", before, EventArgs.Empty);
             before.Text = "03/1";
-            before.Text = "03/15/2026";
+            PickDay(Get<DateTimePicker>(control, "dateTimePicker"), new DateTime(2026, 3, 15));
+            Assert.Equal("03/15/2026", before.Text);
             Get<ComboBox>(control, "inspectorCombo2").SelectedIndex = 1;
             Get<ComboBox>(control, "reviewerCombo").SelectedIndex = 1;
             Get<TabControl>(control, "tabControl1").SelectedIndex = 1;

@@ -27,7 +27,9 @@ public class SummaryTests
 
             byHand.Rows[0].Cells["LocationCol"].Value = "Boiler house";
             Call(control, "summaryDGV_CellEndEdit", byHand, new DataGridViewCellEventArgs(byHand.Columns["LocationCol"].Index, 0));
-            byHand.Rows[0].Cells["AnomalyCol"].Value = 4;
+            Assert.Equal("SERIOUS", fromReports.Rows[0].Cells["AnomalyCol2"].FormattedValue);
+            Pick(byHand, byHand.Rows[0].Cells["AnomalyCol"], "IMMEDIATE");
+            Assert.Equal("IMMEDIATE", byHand.Rows[0].Cells["AnomalyCol"].FormattedValue);
             using (var db = new melvinordbContext(Program.ConnectionString))
             {
                 var summary = db.InfraredSummaries.Single(x => !x.FromReport);

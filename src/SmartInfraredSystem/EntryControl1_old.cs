@@ -34,6 +34,7 @@ namespace SmartInfraredSystem
         {
             InitializeComponent();
             new StackedHeader.StackedHeaderDecorator(dataGridView2);
+            MonoComboColumns.Mend(dataGridView2);
 
             dbContext = context;
 

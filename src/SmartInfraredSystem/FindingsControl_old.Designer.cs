@@ -1057,6 +1057,7 @@ namespace SmartInfraredSystem
             beforeText.Size = new System.Drawing.Size(180, 23);
             beforeText.TabIndex = 8;
             beforeText.Click += TextBoxDate_Click;
+            beforeText.TextChanged += Textbox_TextChanged;
             // 
             // afterText
             // 
@@ -1067,6 +1068,7 @@ namespace SmartInfraredSystem
             afterText.Size = new System.Drawing.Size(180, 23);
             afterText.TabIndex = 10;
             afterText.Click += TextBoxDate_Click;
+            afterText.TextChanged += Textbox_TextChanged;
             // 
             // panel11
             // 
@@ -1116,6 +1118,7 @@ namespace SmartInfraredSystem
             previousText.Size = new System.Drawing.Size(200, 23);
             previousText.TabIndex = 12;
             previousText.Click += TextBoxDate_Click;
+            previousText.TextChanged += Textbox_TextChanged;
             // 
             // panel7
             // 

@@ -40,6 +40,7 @@ namespace SmartInfraredSystem
         {
             InitializeComponent();
             new StackedHeader.StackedHeaderDecorator(dataGridView2);
+            MonoComboColumns.Mend(dataGridView2);
             Dock = DockStyle.Fill;
             dbContext = context;
             // Anomalies are loaded once. Ones added later do not appear in the column until the
@@ -71,6 +72,16 @@ namespace SmartInfraredSystem
             dateTimePickerAction.Visible = false;
             dateTimePickerAction.CloseUp += DateTimePicker_CloseUp;
             tabPage2.Controls.Add(dateTimePickerAction);
+            // Mono's DateTimePicker never raises CloseUp, and its calendar draws no day numbers at the
+            // default 8.25 pt: the calendar's own DateSelected stands in, at 8 pt.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                foreach (var picker in new[] { dateTimePicker, dateTimePicker1, dateTimePickerAction })
+                {
+                    picker.CalendarFont = new Font(picker.CalendarFont.FontFamily, 8F);
+                    ((MonthCalendar)typeof(DateTimePicker).GetField("month_calendar", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(picker)).DateSelected += (sender, e) => DateTimePicker_CloseUp(picker, e);
+                }
+            }
             _type = type;
         }
 
@@ -998,9 +1009,8 @@ namespace SmartInfraredSystem
 
         /// <summary>
         /// ToShortDateString follows the current culture, but Textbox_TextChanged accepts only
-        /// MM/dd/yyyy or M/d/yyyy. Under a culture with another order or separator, dateText will
-        /// not update the report. Only dateText has Textbox_TextChanged attached; the before, after
-        /// and previous boxes push values through their data bindings.
+        /// MM/dd/yyyy or M/d/yyyy. Under a culture with another order or separator, a date box will
+        /// not update the report.
         /// </summary>
         private void DateTimePicker_CloseUp(object? sender, EventArgs e)
         {

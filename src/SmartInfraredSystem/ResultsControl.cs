@@ -89,6 +89,16 @@ namespace SmartInfraredSystem
             dateTimePickerAction.CloseUp += DateTimePicker_CloseUp;
 
             this.tabPage2.Controls.Add(dateTimePickerAction);
+            // Mono's DateTimePicker never raises CloseUp, and its calendar draws no day numbers at the
+            // default 8.25 pt: the calendar's own DateSelected stands in, at 8 pt.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                foreach (var picker in new[] { this.dateTimePicker, this.dateTimePicker1, this.dateTimePickerAction })
+                {
+                    picker.CalendarFont = new Font(picker.CalendarFont.FontFamily, 8F);
+                    ((MonthCalendar)typeof(DateTimePicker).GetField("month_calendar", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(picker)).DateSelected += (sender, e) => DateTimePicker_CloseUp(picker, e);
+                }
+            }
 
             _type = type;
 
