@@ -212,6 +212,18 @@ public static class Fixture
     }
 
     /// <summary>
+    /// Enters the grid's blank row, types the text into its first cell and goes back to the first row.
+    /// </summary>
+    public static void TypeInNewRow(DataGridView grid, string text)
+    {
+        grid.Focus();
+        grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[0];
+        grid.BeginEdit(true);
+        grid.EditingControl.Text = text;
+        grid.CurrentCell = grid.Rows[0].Cells[0];
+    }
+
+    /// <summary>
     /// Enters the combo box cell and picks the item with the text from its drop-down, as a click does.
     /// </summary>
     public static void Pick(DataGridView grid, DataGridViewCell cell, string text)

@@ -235,6 +235,27 @@ public class ReportTests
     }
 
     [Fact]
+    public void AHotspotAndABreakerAreAddedInTheGridsBlankRows()
+    {
+        Reset();
+        AddReports(ReportType.Boiler, ReportStatus.NotApproved);
+        Run(async () =>
+        {
+            var form = Program.BuildServices().GetRequiredService<Form1>();
+            form.Show();
+            var control = await OpenRecord(form, ReportType.Boiler, "acme");
+            TypeInNewRow(Get<DataGridView>(control, "dataGridView2"), "H9");
+            TypeInNewRow(Get<DataGridView>(control, "dataGridView3"), "Feeder 9");
+            Get<Button>(control, "button3").PerformClick();
+            await Until(() => Messages.Any());
+            using var db = new melvinordbContext(Program.ConnectionString);
+            var report = db.InfraredReports.Include(x => x.Hotspots).Include(x => x.Subjects).OrderBy(x => x.Id).First();
+            Assert.Equal(new[] { "H1", "H9" }, report.Hotspots.OrderBy(x => x.Id).Select(x => x.Hotspot));
+            Assert.Equal(new[] { "Main breaker", "Feeder 9" }, report.Subjects.OrderBy(x => x.Id).Select(x => x.Description));
+        });
+    }
+
+    [Fact]
     public void TemperatureRiseGradesIntoTheCategoryOfItsBand()
     {
         Reset();

@@ -37,11 +37,13 @@ public class SummaryTests
                 Assert.Equal(4, summary.AnomalyId);
             }
 
+            TypeInNewRow(byHand, "4");
+            byHand.CurrentCell = byHand.Rows[0].Cells["DeleteCol"];
             Call(control, "summaryDGV_CellContentClick", byHand, new DataGridViewCellEventArgs(byHand.Columns["DeleteCol"].Index, 0));
             Assert.Contains("Record deleted successfully.", Messages.Last());
             using (var db = new melvinordbContext(Program.ConnectionString))
             {
-                Assert.Equal(2, db.InfraredSummaries.Count());
+                Assert.Equal(4, db.InfraredSummaries.Single(x => !x.FromReport).ReportNo);
             }
         });
     }

@@ -34,7 +34,8 @@ namespace SmartInfraredSystem
         {
             InitializeComponent();
             new StackedHeader.StackedHeaderDecorator(dataGridView2);
-            MonoComboColumns.Mend(dataGridView2);
+            MonoDataGridView.Mend(dataGridView2);
+            MonoDataGridView.Mend(dataGridView3);
 
             dbContext = context;
 
@@ -525,8 +526,6 @@ namespace SmartInfraredSystem
             // With DataMember set to the child collection, the grid shows the hotspots of the
             // current report and follows the binding source's position.
             dataGridView2.DataSource = new BindingSource { DataSource = infraredReportBindingSource, DataMember = nameof(InfraredReport.Hotspots) };
-            // Mono leaves the grid editing a removed blank row, whose empty text would overwrite the first hotspot.
-            dataGridView2.CancelEdit();
             dataGridView2.ReadOnly = false;
 
             dataGridView3.DataBindings.Clear();

@@ -40,7 +40,8 @@ namespace SmartInfraredSystem
         {
             InitializeComponent();
             new StackedHeader.StackedHeaderDecorator(dataGridView2);
-            MonoComboColumns.Mend(dataGridView2);
+            MonoDataGridView.Mend(dataGridView2);
+            MonoDataGridView.Mend(dataGridView3);
             Dock = DockStyle.Fill;
             dbContext = context;
             // Anomalies are loaded once. Ones added later do not appear in the column until the
@@ -607,8 +608,6 @@ namespace SmartInfraredSystem
             // DataMember "Hotspots" binds the grid to the current report's child list, so it
             // follows Position.
             dataGridView2.DataSource = new BindingSource { DataSource = infraredReportBindingSource, DataMember = "Hotspots" };
-            // Mono leaves the grid editing a removed blank row, whose empty text would overwrite the first hotspot.
-            dataGridView2.CancelEdit();
             dataGridView2.ReadOnly = false;
             
             dataGridView3.DataBindings.Clear();

@@ -51,6 +51,8 @@ namespace SmartInfraredSystem
         {
             InitializeComponent();
             new StackedHeader.StackedHeaderDecorator(dataGridView2);
+            MonoDataGridView.Mend(dataGridView2);
+            MonoDataGridView.Mend(dataGridView3);
 
             _reportServices = reportService;
             _dbContext = dbContext;
@@ -849,8 +851,6 @@ namespace SmartInfraredSystem
             // The grid follows the binding source's current report and shows its Hotspots
             // collection.
             this.dataGridView2.DataSource = new BindingSource { DataSource = infraredReportBindingSource, DataMember = "Hotspots" }; // Bind to the navigation property
-            // Mono leaves the grid editing a removed blank row, whose empty text would overwrite the first hotspot.
-            this.dataGridView2.CancelEdit();
             dataGridView2.ReadOnly = false;
 
 

@@ -30,8 +30,8 @@ namespace SmartInfraredSystem
         public SummaryControl(IReportService reportService, melvinordbContext dbContext, IServiceProvider serviceProvider)
         {
             InitializeComponent();
-            MonoComboColumns.Mend(summaryDGV);
-            MonoComboColumns.Mend(dataGridView1);
+            MonoDataGridView.Mend(summaryDGV);
+            MonoDataGridView.Mend(dataGridView1);
 
             _reportServices = reportService;
             _dbContext = dbContext;

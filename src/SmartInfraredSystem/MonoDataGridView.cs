@@ -4,18 +4,33 @@ using System.ComponentModel;
 namespace SmartInfraredSystem
 {
     /// <summary>
-    /// Under Mono, a combo box column with a ValueMember shows the raw value, never marks its cell
-    /// dirty, and parses the chosen item's text as the value, so no choice is stored. This shows
-    /// the item's DisplayMember and stores its ValueMember as soon as it is picked; .NET does both
-    /// itself, so nothing is attached there.
+    /// What a bound grid needs under Mono to do what .NET's does; nothing is attached on .NET.
     /// </summary>
-    public static class MonoComboColumns
+    public static class MonoDataGridView
     {
         public static void Mend(DataGridView grid)
         {
             if (Type.GetType("Mono.Runtime") == null)
                 return;
 
+            // Once bound, the grid is left editing a blank row that it has removed, whose empty text
+            // would be written over a row of the new list.
+            grid.DataSourceChanged += (sender, e) => grid.CancelEdit();
+            // Mono removes the blank row that the user enters before it adds the new item, and then
+            // fails: the item is added here first, and the blank row comes back once the grid is done.
+            grid.CellEnter += (sender, e) =>
+            {
+                var manager = grid.DataSource == null ? null : grid.BindingContext[grid.DataSource, grid.DataMember];
+                if (e.RowIndex == grid.NewRowIndex && e.RowIndex == manager?.Count)
+                {
+                    manager.AddNew();
+                    grid.AllowUserToAddRows = false;
+                    grid.BeginInvoke(new Action(() => grid.AllowUserToAddRows = true));
+                }
+            };
+            // A combo box column with a ValueMember shows the raw value, never marks its cell dirty,
+            // and parses the chosen item's text as the value: the item's DisplayMember is shown here,
+            // and its ValueMember is stored as soon as it is picked.
             grid.CellFormatting += (sender, e) =>
             {
                 if (e.RowIndex >= 0 && e.Value != null && grid.Columns[e.ColumnIndex] is DataGridViewComboBoxColumn column && column.DataSource is IEnumerable items)
