@@ -244,7 +244,10 @@ public class ReportTests
             var form = Program.BuildServices().GetRequiredService<Form1>();
             form.Show();
             var control = await OpenRecord(form, ReportType.Boiler, "acme");
-            TypeInNewRow(Get<DataGridView>(control, "dataGridView2"), "H9");
+            var hotspots = Get<DataGridView>(control, "dataGridView2");
+            TypeInNewRow(hotspots, "");
+            await Task.Delay(100);
+            TypeInNewRow(hotspots, "H9");
             TypeInNewRow(Get<DataGridView>(control, "dataGridView3"), "Feeder 9");
             Get<Button>(control, "button3").PerformClick();
             await Until(() => Messages.Any());

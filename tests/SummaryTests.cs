@@ -28,22 +28,22 @@ public class SummaryTests
             byHand.Rows[0].Cells["LocationCol"].Value = "Boiler house";
             Call(control, "summaryDGV_CellEndEdit", byHand, new DataGridViewCellEventArgs(byHand.Columns["LocationCol"].Index, 0));
             Assert.Equal("SERIOUS", fromReports.Rows[0].Cells["AnomalyCol2"].FormattedValue);
-            Pick(byHand, byHand.Rows[0].Cells["AnomalyCol"], "IMMEDIATE");
-            Assert.Equal("IMMEDIATE", byHand.Rows[0].Cells["AnomalyCol"].FormattedValue);
             using (var db = new melvinordbContext(Program.ConnectionString))
             {
-                var summary = db.InfraredSummaries.Single(x => !x.FromReport);
-                Assert.Equal("Boiler house", summary.Location);
-                Assert.Equal(4, summary.AnomalyId);
+                Assert.Equal("Boiler house", db.InfraredSummaries.Single(x => !x.FromReport).Location);
             }
 
             TypeInNewRow(byHand, "4");
+            Pick(byHand, byHand.Rows[1].Cells["AnomalyCol"], "IMMEDIATE");
+            Assert.Equal("IMMEDIATE", byHand.Rows[1].Cells["AnomalyCol"].FormattedValue);
             byHand.CurrentCell = byHand.Rows[0].Cells["DeleteCol"];
             Call(control, "summaryDGV_CellContentClick", byHand, new DataGridViewCellEventArgs(byHand.Columns["DeleteCol"].Index, 0));
             Assert.Contains("Record deleted successfully.", Messages.Last());
             using (var db = new melvinordbContext(Program.ConnectionString))
             {
-                Assert.Equal(4, db.InfraredSummaries.Single(x => !x.FromReport).ReportNo);
+                var summary = db.InfraredSummaries.Single(x => !x.FromReport);
+                Assert.Equal(4, summary.ReportNo);
+                Assert.Equal(4, summary.AnomalyId);
             }
         });
     }

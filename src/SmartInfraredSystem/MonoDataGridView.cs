@@ -18,19 +18,38 @@ namespace SmartInfraredSystem
             grid.DataSourceChanged += (sender, e) => grid.CancelEdit();
             // Mono removes the blank row that the user enters before it adds the new item, and then
             // fails: the item is added here first, and the blank row comes back once the grid is done.
+            // As in .NET, the item goes again if the user leaves its row empty.
+            CurrencyManager addedTo = null;
+            object added = null;
             grid.CellEnter += (sender, e) =>
             {
-                var manager = grid.DataSource == null ? null : grid.BindingContext[grid.DataSource, grid.DataMember];
+                var manager = grid.DataSource == null ? null : (CurrencyManager)grid.BindingContext[grid.DataSource, grid.DataMember];
                 if (e.RowIndex == grid.NewRowIndex && e.RowIndex == manager?.Count)
                 {
                     manager.AddNew();
+                    addedTo = manager;
+                    added = manager.Current;
                     grid.AllowUserToAddRows = false;
                     grid.BeginInvoke(new Action(() => grid.AllowUserToAddRows = true));
                 }
             };
+            grid.RowLeave += (sender, e) =>
+            {
+                if (added == null || !grid.IsHandleCreated)
+                    return;
+                grid.BeginInvoke(new Action(() =>
+                {
+                    var row = grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(x => !x.IsNewRow && x.DataBoundItem == added);
+                    if (row == grid.CurrentRow)
+                        return;
+                    if (row != null && row.Cells.Cast<DataGridViewCell>().All(x => string.IsNullOrEmpty(x.Value?.ToString())))
+                        addedTo.List.Remove(added);
+                    added = null;
+                }));
+            };
             // A combo box column with a ValueMember shows the raw value, never marks its cell dirty,
             // and parses the chosen item's text as the value: the item's DisplayMember is shown here,
-            // and its ValueMember is stored as soon as it is picked.
+            // and its ValueMember is committed as soon as it is picked.
             grid.CellFormatting += (sender, e) =>
             {
                 if (e.RowIndex >= 0 && e.Value != null && grid.Columns[e.ColumnIndex] is DataGridViewComboBoxColumn column && column.DataSource is IEnumerable items)
@@ -58,10 +77,11 @@ namespace SmartInfraredSystem
 
         private static void Picked(object sender, EventArgs e)
         {
+            // The picked item's value becomes the text that the grid parses, and the edit ends as when
+            // the cell is left.
             var combo = (DataGridViewComboBoxEditingControl)sender;
-            var grid = combo.EditingControlDataGridView;
-            grid.CurrentCell.Value = combo.SelectedValue;
-            grid.CancelEdit();
+            combo.DisplayMember = combo.ValueMember;
+            combo.EditingControlDataGridView.EndEdit();
         }
     }
 }
