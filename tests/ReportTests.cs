@@ -190,6 +190,11 @@ public class ReportTests
         Reset();
         AddReports(ReportType.Boiler, ReportStatus.NotApproved);
         var second = AddReports(ReportType.Boiler, ReportStatus.NotApproved, 20260002);
+        using (var db = new melvinordbContext(Program.ConnectionString))
+        {
+            db.InfraredReports.Add(new InfraredReport { InfraredId = second.Id, Type = ReportType.Boiler, ReportNo = 3 });
+            db.SaveChanges();
+        }
         Run(async () =>
         {
             var form = Program.BuildServices().GetRequiredService<Form1>();
@@ -199,7 +204,7 @@ public class ReportTests
             Call(control, "recordsDGV_CellClick", Get<DataGridView>(control, "recordsDGV"), new DataGridViewCellEventArgs(0, 0));
             await Until(() => Get<TextBox>(control, "refNoText").Text == "20260002");
             var reports = Get<BindingSource>(control, "infraredReportBindingSource");
-            Assert.Equal(new int?[] { second.Id, second.Id }, reports.Cast<InfraredReport>().Select(x => x.InfraredId));
+            Assert.Equal(new int?[] { second.Id, second.Id, second.Id }, reports.Cast<InfraredReport>().Select(x => x.InfraredId));
 
             var hotspots = Get<DataGridView>(control, "dataGridView2");
             Assert.Equal("H1", hotspots.Rows[0].Cells[0].Value);

@@ -14,8 +14,22 @@ namespace SmartInfraredSystem
                 return;
 
             // Once bound, the grid is left editing a blank row that it has removed, whose empty text
-            // would be written over a row of the new list.
-            grid.DataSourceChanged += (sender, e) => grid.CancelEdit();
+            // would be written over a row of the new list. And when the list is replaced, as a child
+            // list is when its parent moves, the grid redraws while the position still points into the
+            // old list: the position is settled first.
+            grid.DataSourceChanged += (sender, e) =>
+            {
+                grid.CancelEdit();
+                if (grid.DataSource != null && grid.BindingContext != null)
+                {
+                    var manager = (CurrencyManager)grid.BindingContext[grid.DataSource, grid.DataMember];
+                    manager.MetaDataChanged += (s, a) =>
+                    {
+                        if (manager.Position >= manager.Count)
+                            manager.Refresh();
+                    };
+                }
+            };
             // Mono removes the blank row that the user enters before it adds the new item, and then
             // fails: the item is added here first, and the blank row comes back once the grid is done.
             // As in .NET, the item goes again if the user leaves its row empty.
