@@ -32,13 +32,14 @@ public class FindingsTests
             Pick(hotspots, hotspots.Rows[0].Cells["AnomalyLabelCol"], "IMMEDIATE");
             Assert.Equal("IMMEDIATE", hotspots.Rows[0].Cells["AnomalyLabelCol"].FormattedValue);
 
+            reports.Position = 0;
             Call(control, "button1_Click", null, EventArgs.Empty);
             Assert.Contains("Changes saved successfully.", Messages.Last());
             using (var db = new melvinordbContext(Program.ConnectionString))
             {
                 Assert.Equal(new int?[] { 1, 2 }, db.InfraredReports.OrderBy(x => x.Id).Select(x => x.ReportNo).ToArray());
                 Assert.Equal(new[] { "Boiler 1", "Boiler 2B" }, db.InfraredSummaries.Where(x => x.FromReport).OrderBy(x => x.ReportNo).Select(x => x.EquipmentId).ToArray());
-                Assert.Equal("04/20/2026", db.InfraredReports.OrderBy(x => x.Id).Last().AfterDate?.ToString("MM/dd/yyyy"));
+                Assert.Equal(new[] { null, "04/20/2026" }, db.InfraredReports.OrderBy(x => x.Id).ToList().Select(x => x.AfterDate?.ToString("MM/dd/yyyy")));
                 Assert.Equal(4, db.InfraredHotspots.Single(x => x.Hotspot == "H2").AnomalyId);
             }
 

@@ -185,7 +185,7 @@ public static class Fixture
             var report = new InfraredReport
             {
                 InfraredId = record.Id, Type = type, ReportNo = n, Equipment = "Boiler " + n, Location = "Plant " + n, Component = "Burner",
-                Evaluation = "Hot terminal", Recommendation = "Tighten the lugs", BeforeDate = DateOnly.FromDateTime(new DateTime(2026, 3, 15)),
+                Evaluation = "Hot terminal", Recommendation = "Tighten the lugs", BeforeDate = DateOnly.FromDateTime(new DateTime(2026, 3, 14 + n)),
                 ImageA = image.ToArray(), ImageB = image.ToArray(), InspectedBy = ian, EvaluationBy = rita, WitnessedBy = "Walt Witness",
                 Hotspots = { new InfraredHotspot { Hotspot = "H" + n, Description = "Lug", Temp = 65.5, Amb = 30, TempDifference = "35.5", Emissivity = 0.95, Stage = "Stage 3", AnomalyId = 3 } },
                 Subjects = { new InfraredSubject { Description = "Main breaker", Rating = 100, Pole = 3, BreakerType = "MCCB", Brand = "Acme", WireSize = "50mm", LoadA = 10, LoadB = 11, LoadC = 12, Remarks = "OK" } }

@@ -208,12 +208,15 @@ public class ReportTests
 
             var hotspots = Get<DataGridView>(control, "dataGridView2");
             Assert.Equal("H1", hotspots.Rows[0].Cells[0].Value);
+            Call(control, "TextBoxDate_Click", Get<TextBox>(control, "afterText"), EventArgs.Empty);
+            PickDay(Get<DateTimePicker>(control, "dateTimePicker"), new DateTime(2026, 4, 20));
             reports.Position = 1;
             Assert.Equal("H2", hotspots.Rows[0].Cells[0].Value);
             Get<Button>(control, "button3").PerformClick();
             await Until(() => Messages.Any());
             using var db = new melvinordbContext(Program.ConnectionString);
             Assert.Equal(new[] { "H1", "H2", "H1", "H2" }, db.InfraredHotspots.OrderBy(x => x.Id).Select(x => x.Hotspot).ToArray());
+            Assert.Equal(new[] { "04/20/2026", null, null }, db.InfraredReports.Where(x => x.InfraredId == second.Id).OrderBy(x => x.Id).ToList().Select(x => x.AfterDate?.ToString("MM/dd/yyyy")));
         });
     }
 

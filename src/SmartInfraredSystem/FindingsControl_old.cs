@@ -1182,7 +1182,7 @@ namespace SmartInfraredSystem
         /// </summary>
         private void Textbox_TextChanged(object? sender, EventArgs e)
         {
-            if(activeTextBox == null)
+            if(activeTextBox == null || sender != activeTextBox)
             {
                 return;
             }

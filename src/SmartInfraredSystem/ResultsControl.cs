@@ -1465,7 +1465,7 @@ namespace SmartInfraredSystem
         /// </summary>
         private void Textbox_TextChanged(object sender, EventArgs e)
         {
-            if (activeTextBox == null)
+            if (activeTextBox == null || sender != activeTextBox)
                 return;
 
             string[] dateFormats = { "MM/dd/yyyy", "M/d/yyyy" };
