@@ -61,11 +61,8 @@ public class FindingsTests
             var form = Program.BuildServices().GetRequiredService<Form1>();
             form.Show();
             var control = Open<FindingsControl_old>(form, "Findings", "Boiler");
-            var records = Get<DataGridView>(control, "recordsDGV");
-            Call(control, "recordsDGV_CellClick", records, new DataGridViewCellEventArgs(0, 0));
-            await Until(() => Get<TextBox>(control, "refNoText").Text == "20260001");
-            Call(control, "recordsDGV_CellClick", records, new DataGridViewCellEventArgs(0, 1));
-            await Until(() => Get<TextBox>(control, "refNoText").Text == "20260002");
+            await PickRecord(control, 0, "20260001");
+            await PickRecord(control, 1, "20260002");
             var reports = Get<BindingSource>(control, "infraredReportBindingSource");
             Assert.Equal(new int?[] { second.Id, second.Id }, reports.Cast<InfraredReport>().Select(x => x.InfraredId));
 

@@ -212,6 +212,15 @@ public static class Fixture
     }
 
     /// <summary>
+    /// Clicks the row of the screen's records list and waits until the screen shows that record.
+    /// </summary>
+    public static async Task PickRecord(Control control, int row, string refno)
+    {
+        Call(control, "recordsDGV_CellClick", Get<DataGridView>(control, "recordsDGV"), new DataGridViewCellEventArgs(0, row));
+        await Until(() => Get<TextBox>(control, "refNoText").Text == refno);
+    }
+
+    /// <summary>
     /// Enters the grid's blank row, types the text into its first cell and goes back to the first row.
     /// </summary>
     public static void TypeInNewRow(DataGridView grid, string text)

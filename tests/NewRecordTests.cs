@@ -44,14 +44,11 @@ public class NewRecordTests
             var form = Program.BuildServices().GetRequiredService<Form1>();
             form.Show();
             var control = Open<EntryControl1_old>(form, "New Record");
-            var records = Get<DataGridView>(control, "recordsDGV");
-            Call(control, "recordsDGV_CellClick", records, new DataGridViewCellEventArgs(0, 0));
-            await Until(() => Get<TextBox>(control, "refNoText").Text == "20260001");
+            await PickRecord(control, 0, "20260001");
             Assert.Equal("Acme Power", Get<ComboBox>(control, "customerComboBox").Text);
             Assert.Equal("12 Main St, Springfield", Get<TextBox>(control, "customerAddressText").Text);
 
-            Call(control, "recordsDGV_CellClick", records, new DataGridViewCellEventArgs(0, 1));
-            await Until(() => Get<TextBox>(control, "refNoText").Text == "20260002");
+            await PickRecord(control, 1, "20260002");
             var reports = Get<BindingSource>(control, "infraredReportBindingSource");
             Assert.Equal(new int?[] { second.Id, second.Id }, reports.Cast<InfraredReport>().Select(x => x.InfraredId));
             reports.Position = 1;

@@ -201,8 +201,7 @@ public class ReportTests
             form.Show();
             var control = await OpenRecord(form, ReportType.Boiler, "20260001");
             Get<TextBox>(control, "searchText").Text = "20260002";
-            Call(control, "recordsDGV_CellClick", Get<DataGridView>(control, "recordsDGV"), new DataGridViewCellEventArgs(0, 0));
-            await Until(() => Get<TextBox>(control, "refNoText").Text == "20260002");
+            await PickRecord(control, 0, "20260002");
             var reports = Get<BindingSource>(control, "infraredReportBindingSource");
             Assert.Equal(new int?[] { second.Id, second.Id, second.Id }, reports.Cast<InfraredReport>().Select(x => x.InfraredId));
 
