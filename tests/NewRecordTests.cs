@@ -52,7 +52,9 @@ public class NewRecordTests
             var reports = Get<BindingSource>(control, "infraredReportBindingSource");
             Assert.Equal(new int?[] { second.Id, second.Id }, reports.Cast<InfraredReport>().Select(x => x.InfraredId));
             reports.Position = 1;
-            Assert.Equal("H2", Get<DataGridView>(control, "dataGridView2").Rows[0].Cells[0].Value);
+            var hotspots = Get<DataGridView>(control, "dataGridView2");
+            Assert.Equal("H2", hotspots.Rows[0].Cells[0].Value);
+            Assert.Equal("SERIOUS", hotspots.Rows[0].Cells["AnomallyLabelCol"].FormattedValue);
         });
     }
 }

@@ -9,8 +9,7 @@ public class PdfTests
     {
         Reset();
         var record = AddReports(ReportType.Electrical, ReportStatus.Approved);
-        if (Directory.Exists("pdf"))
-            Directory.Delete("pdf", true);
+        File.Delete(Path.Combine("pdf", "20260001_Electrical.pdf"));
 
         Run(async () =>
         {
@@ -34,7 +33,6 @@ public class PdfTests
     {
         Reset();
         var record = AddReports(ReportType.BeforePM, ReportStatus.NotApproved);
-        Directory.CreateDirectory("pdf");
         Run(async () =>
         {
             var form = Program.BuildServices().GetRequiredService<Form1>();

@@ -1236,7 +1236,7 @@ namespace SmartInfraredSystem
             // 
             // AnomallyLabelCol
             // 
-            AnomallyLabelCol.DataPropertyName = "AnomallyId";
+            AnomallyLabelCol.DataPropertyName = "AnomalyId";
             AnomallyLabelCol.HeaderText = "";
             AnomallyLabelCol.Name = "AnomallyLabelCol";
             AnomallyLabelCol.Resizable = System.Windows.Forms.DataGridViewTriState.True;
