@@ -22,13 +22,13 @@ public static class Signature {
     public static void AddSignature(PdfWriter writer,byte[] signature)
     {
         PdfContentByte canvas = writer.DirectContent;
-        canvas.BeginText();
+        canvas.SaveState();
         iTextSharp.text.Image img = iTextSharp.text.Image.GetInstance(signature);
         // The image's lower-left corner goes 20 points below the cell's top edge.
         img.SetAbsolutePosition(x,y-20);
 
         img.ScaleToFit(80f,60f);
         canvas.AddImage(img);
-        canvas.EndText();
+        canvas.RestoreState();
     }
 }

@@ -10,7 +10,7 @@ namespace SmartInfraredSystem
     public partial class ApprovalControl : UserControl, IServiceAware
     {
         private melvinordbContext _dbContext;
-        private List<InfraredRecordStatus> _recordStatuses;
+        private List<InfraredRecordStatus> _recordStatuses = new List<InfraredRecordStatus>();
         private List<Customer> _customers;
         private Form1 ParentForm;
         private IReportService _reportServices;
@@ -48,13 +48,20 @@ namespace SmartInfraredSystem
         /// <summary>
         /// Initialize reads _type and _status, so they must be set before it runs.
         /// </summary>
-        public void LoadData(ReportStatus reportStatus, ReportType type)
+        public async void LoadData(ReportStatus reportStatus, ReportType type)
         {
             _type = type;
             _status = reportStatus;
 
             typeLabel.Text = _type.ToString();
-            Initialize();
+            try
+            {
+                await Initialize();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Loading failed, Error:" + ex.Message);
+            }
         }
 
         /// <summary>
@@ -164,7 +171,7 @@ namespace SmartInfraredSystem
             var filteredRecords = _recordStatuses
                 .Where(
                 x => x.Record.Refno.ToString().Contains(searchText) ||
-                x.Record.Customer.Name.ToLower().Contains(searchText)
+                x.Record.Customer?.Name.ToLower().Contains(searchText) == true
                 ).ToList();
             recordsDGV.DataSource = filteredRecords;
         }
@@ -197,13 +204,18 @@ namespace SmartInfraredSystem
                             break;
                         case "DonwloadPDFColumn":
 
+                            try
+                            {
+                                SmartPDF pdf = new SmartPDF(_type);
+                                await pdf.InitiateRecord(record.Record);
 
-                            SmartPDF pdf = new SmartPDF(_type);
-                            await pdf.InitiateRecord(record.Record);
-
-                            pdf.CreatePDF();
-                            MessageBox.Show("Download Complete!");
-
+                                pdf.CreatePDF();
+                                MessageBox.Show("Download Complete!");
+                            }
+                            catch (Exception ex)
+                            {
+                                MessageBox.Show("Download failed, Error:" + ex.Message);
+                            }
                             break;
                     }
                 }
@@ -252,9 +264,9 @@ namespace SmartInfraredSystem
                 e.Graphics.FillRectangle(new SolidBrush(Color.White), rowRect);
 
                 string message = "No records to display";
-                Font font = new Font(recordsDGV.Font, FontStyle.Italic);
-                Brush brush = new SolidBrush(Color.Gray);
-                StringFormat format = new StringFormat();
+                using Font font = new Font(recordsDGV.Font, FontStyle.Italic);
+                using Brush brush = new SolidBrush(Color.Gray);
+                using StringFormat format = new StringFormat();
                 format.Alignment = StringAlignment.Center;
                 format.LineAlignment = StringAlignment.Center;
 

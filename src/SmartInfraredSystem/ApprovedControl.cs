@@ -262,7 +262,7 @@ public class ApprovedControl : UserControl
 
         var filteredRecords = _records
             .Where(x => x.Refno.ToString().Contains(searchText) ||
-                        x.Customer.Name.ToLower().Contains(searchText))
+                        x.Customer?.Name.ToLower().Contains(searchText) == true)
             .ToList();
         // _records keeps the full list, so each keystroke filters all records rather than the
         // previous result.

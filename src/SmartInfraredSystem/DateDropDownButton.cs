@@ -33,7 +33,11 @@ namespace SmartInfraredSystem
 
         private void ShowDateTimePicker()
         {
-            _dateTimePicker.Location = Parent.PointToScreen(new System.Drawing.Point(Left, Bottom));
+            // The picker drops below the button in the button's parent, since a child of the
+            // button would be clipped to it.
+            Parent.Controls.Add(_dateTimePicker);
+            _dateTimePicker.Location = new System.Drawing.Point(Left, Bottom);
+            _dateTimePicker.BringToFront();
             _dateTimePicker.Visible = true;
             _dateTimePicker.Focus();
         }

@@ -220,11 +220,11 @@ namespace SmartInfraredSystem
             int maxX = this.ClientSize.Width - selectedPictureBox.Width;
             int maxY = this.ClientSize.Height - selectedPictureBox.Height;
 
-            // Each coordinate is held between -maxX (or -maxY) and 0, so the box is never placed
+            // Each coordinate is held between maxX (or maxY) and 0, so the box is never placed
             // at a positive offset.
             selectedPictureBox.Location = new Point(
-                Math.Min(Math.Max(selectedPictureBox.Location.X, -maxX), 0),
-                Math.Min(Math.Max(selectedPictureBox.Location.Y, -maxY), 0)
+                Math.Min(Math.Max(selectedPictureBox.Location.X, maxX), 0),
+                Math.Min(Math.Max(selectedPictureBox.Location.Y, maxY), 0)
             );
         }
 
@@ -376,7 +376,7 @@ namespace SmartInfraredSystem
         private void reportBindingNavigatorAddNewItem_Click(object sender, EventArgs e)
         {
             // Create a new instance of InfraredReport
-            var newReport = new InfraredReport();
+            var newReport = new InfraredReport { InfraredId = _record.Id };
 
             // Associate the new report with the existing DbContext
             dbContext.InfraredReports.Add(newReport);
@@ -543,6 +543,7 @@ namespace SmartInfraredSystem
             // Bind the BindingNavigator to the detailed binding source
             reportBindingNavigator.BindingSource = infraredReportBindingSource;
 
+            reportBindingNavigator.ItemClicked -= ReportBindingNavigator_ItemClicked;
             reportBindingNavigator.ItemClicked += ReportBindingNavigator_ItemClicked;
         }
 
@@ -581,7 +582,7 @@ namespace SmartInfraredSystem
             // Ends an open hotspot edit before the grid takes the next report's rows; Mono would commit it there.
             dataGridView2.EndEdit();
             var record = infraredReportBindingSource?.Current as InfraredReport;
-            if (record != null)
+            if (record != null && record.Id != 0)
             {
                 // Marking the entry Modified makes the next SaveChanges write every column of the
                 // report, changed or not.
@@ -742,11 +743,11 @@ namespace SmartInfraredSystem
             if (infraredReportBindingSource != null)
             {
                 var report = infraredReportBindingSource?.Current as InfraredReport;
-                if (report != null)
+                if (report != null && report.Id != 0 && inspectorCombo.SelectedValue != null)
                 {
-                    // Every selection change writes to the database at once. That includes changes
-                    // made in code, such as the position handler or ClearForm setting
-                    // SelectedIndex.
+                    // Every selection change of a stored report writes to the database at once.
+                    // That includes changes made in code, such as the position handler; ClearForm's
+                    // empty selection writes nothing.
                     report.InspectedBy = int.Parse(inspectorCombo.SelectedValue.ToString()) ;
                     dbContext.Entry(report).State = EntityState.Modified;    
                     dbContext.SaveChanges();

@@ -246,7 +246,7 @@ namespace SmartInfraredSystem
         }
         /// <summary>
         /// Bounds come from the whole control's ClientSize, not the image panel. A client 1305 wide
-        /// and a box 1000 wide give maxX 305, so X is held in [-305, 0]. A box wider than the
+        /// and a box 1500 wide give maxX -195, so X is held in [-195, 0]. A box narrower than the
         /// client always ends at X = 0.
         /// </summary>
         private void ClampPictureBoxLocation()
@@ -255,8 +255,8 @@ namespace SmartInfraredSystem
             int maxY = ClientSize.Height - selectedPictureBox.Height;
 
             selectedPictureBox.Location = new Point(
-                Math.Min(Math.Max(selectedPictureBox.Location.X, -maxX), 0),
-                Math.Min(Math.Max(selectedPictureBox.Location.Y, -maxY), 0)
+                Math.Min(Math.Max(selectedPictureBox.Location.X, maxX), 0),
+                Math.Min(Math.Max(selectedPictureBox.Location.Y, maxY), 0)
             );
         }
 
@@ -272,10 +272,6 @@ namespace SmartInfraredSystem
             }
             try
             {
-                // Every key processed while a box is selected sets that box to 10x10 first. Only
-                // the paste branch sizes it back, to the pasted image.
-                var test = selectedPictureBox.Width = 10;
-                var test2 = selectedPictureBox.Height = 10;
                 var panel = selectedPictureBox?.Parent as Panel;
 
                 if (keyData == (Keys.Control | Keys.V))
@@ -283,6 +279,10 @@ namespace SmartInfraredSystem
                     // Check if there is an image in the clipboard
                     if (Clipboard.ContainsImage())
                     {
+                        // The box is set to 10x10 before the panel is measured, then sized to the
+                        // pasted image.
+                        var test = selectedPictureBox.Width = 10;
+                        var test2 = selectedPictureBox.Height = 10;
                         Image clipboardImage = Clipboard.GetImage();
                         // Resize the clipboard image to fit the PictureBox
                         int newWidth = (int)Math.Round(panel.ClientSize.Width - panel.ClientSize.Width * 0.02);
@@ -627,6 +627,7 @@ namespace SmartInfraredSystem
             infraredReportBindingSource.BindingComplete += InfraredReportBindingSource_BindingComplete;
 
             reportBindingNavigator.BindingSource = infraredReportBindingSource;
+            reportBindingNavigator.ItemClicked -= ReportBindingNavigator_ItemClicked;
             reportBindingNavigator.ItemClicked += ReportBindingNavigator_ItemClicked;
         }
 
@@ -1007,9 +1008,8 @@ namespace SmartInfraredSystem
         }
 
         /// <summary>
-        /// ToShortDateString follows the current culture, but Textbox_TextChanged accepts only
-        /// MM/dd/yyyy or M/d/yyyy. Under a culture with another order or separator, a date box will
-        /// not update the report.
+        /// ToShortDateString follows the current culture, and Textbox_TextChanged accepts the
+        /// current culture's short date.
         /// </summary>
         private void DateTimePicker_CloseUp(object? sender, EventArgs e)
         {
@@ -1062,8 +1062,8 @@ namespace SmartInfraredSystem
         }
 
         /// <summary>
-        /// Commits only when cell.Value is a string that int.TryParse accepts, so "12.5" shows the
-        /// message. Non-string values skip the check, and every exception is swallowed.
+        /// Commits a numeric cell only when its edited text is a number, so "12.5" commits and "."
+        /// shows the message. Other columns skip the check, and every exception is swallowed.
         /// </summary>
         private void dataGridView2_CurrentCellDirtyStateChanged(object? sender, EventArgs e)
         {
@@ -1075,12 +1075,12 @@ namespace SmartInfraredSystem
                     DataGridViewCell cell = dataGridView2.CurrentCell;
                     if (cell != null)
                     {
-                        string cellValue = cell.Value as string;
-                        int result;
-                        if (cellValue != null)
+                        string cellValue = cell.EditedFormattedValue as string;
+                        double result;
+                        if (cellValue != null && cell.ValueType == typeof(double?))
                         {
                             // Check if the value is a valid number
-                            if (int.TryParse(cellValue, out result))
+                            if (double.TryParse(cellValue, out result))
                             {
                                 // If the value is a valid number, commit the edit
                                 dataGridView2.CommitEdit(DataGridViewDataErrorContexts.Commit);
@@ -1139,15 +1139,14 @@ namespace SmartInfraredSystem
         /// </summary>
         private void dataGridView2_EditingControlShowing_1(object? sender, DataGridViewEditingControlShowingEventArgs e)
         {
+            // Remove existing event handler to prevent multiple subscriptions
+            e.Control.KeyPress -= new KeyPressEventHandler(Column1_KeyPress);
             if (dataGridView2.CurrentCell.ColumnIndex == dataGridView2.Columns["AnomallyTempCol"].Index ||
                 dataGridView2.CurrentCell.ColumnIndex == dataGridView2.Columns["AnomallyTCol"].Index ||
                 dataGridView2.CurrentCell.ColumnIndex == dataGridView2.Columns["AnomallyTempDiffCol"].Index ||
                 dataGridView2.CurrentCell.ColumnIndex == dataGridView2.Columns["AnomallyEmissivityCol"].Index
                 )
             {
-                // Remove existing event handler to prevent multiple subscriptions
-                e.Control.KeyPress -= new KeyPressEventHandler(Column1_KeyPress);
-
                 // Add event handler for restricting input to numbers only
                 if (e.Control is TextBox textBox)
                 {
@@ -1187,8 +1186,8 @@ namespace SmartInfraredSystem
                 return;
             }
             DateOnly parsedDate;
-            string[] formats = { "MM/dd/yyyy", "M/d/yyyy" };
-            if (DateOnly.TryParseExact(activeTextBox.Text, formats, System.Globalization.CultureInfo.InvariantCulture, DateTimeStyles.None, out parsedDate))
+            string[] formats = { System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern };
+            if (DateOnly.TryParseExact(activeTextBox.Text, formats, System.Globalization.CultureInfo.CurrentCulture, DateTimeStyles.None, out parsedDate))
             {
                 // Successfully parsed the date
                 if (infraredReportBindingSource != null)

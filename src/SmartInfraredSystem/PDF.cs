@@ -35,7 +35,6 @@ namespace SmartInfraredSystem
 
         public PDF(InfraredRecord record, InfraredReport report)
         {
-            bold = new iTextSharp.text.Font(f_cn, 8, iTextSharp.text.Font.BOLD);
             _record = record;
             _report = report;
 
@@ -46,6 +45,7 @@ namespace SmartInfraredSystem
             // report requires Calibri to be installed at that location.
             f_cb = BaseFont.CreateFont(@"c:\windows\fonts\calibrib.ttf", BaseFont.CP1252, false);
             f_cn = BaseFont.CreateFont(@"c:\windows\fonts\calibri.ttf", BaseFont.CP1252, false);
+            bold = new iTextSharp.text.Font(f_cn, 8, iTextSharp.text.Font.BOLD);
 
             h1 = new iTextSharp.text.Font(f_cb, 16, iTextSharp.text.Font.NORMAL);
             h2 = new iTextSharp.text.Font(f_cb, 11, iTextSharp.text.Font.NORMAL);
@@ -53,8 +53,8 @@ namespace SmartInfraredSystem
             underline = new iTextSharp.text.Font(f_cn, 8, iTextSharp.text.Font.UNDERLINE);
             using (var rsDB = new melvinordbContext(Program.ConnectionString))
             {
-                // The customer can be null when there is no match. PdfHeader reads _customer.Name
-                // without a check.
+                // The customer can be null when there is no match; PdfHeader then prints no name
+                // or address.
                 _customer = rsDB.Customers.Where(x => x.Id == record.Customerid).FirstOrDefault();
             }
         }
@@ -252,7 +252,7 @@ namespace SmartInfraredSystem
             string label = "Customer Name";
             // Customer names are wrapped at 70 characters, and every line after the first has an
             // empty label.
-            List<string> clabels = SplitToLines(_customer.Name, 70).ToList();
+            List<string> clabels = SplitToLines(_customer?.Name, 70).ToList();
             if (clabels.Count() == 0)
             {
                 pcell = new PdfPCell(new Phrase(label, normal));
@@ -281,7 +281,7 @@ namespace SmartInfraredSystem
             }
 
             label = "Address";
-            List<string> labels = SplitToLines(_customer.Address, 70).ToList();
+            List<string> labels = SplitToLines(_customer?.Address, 70).ToList();
             for (int i = 0; i < labels.Count; i++)
             {
                 pcell = new PdfPCell(new Phrase(label, normal));

@@ -350,8 +350,8 @@ namespace SmartInfraredSystem
         }
 
         /// <summary>
-        /// X and Y always end at or below 0. When the box is larger than this control, they are
-        /// pinned to 0.
+        /// X and Y always end at or below 0, and no further left or up than the part of a box
+        /// larger than this control that overhangs it. A smaller box is pinned to 0.
         /// </summary>
         private void ClampPictureBoxLocation()
         {
@@ -359,8 +359,8 @@ namespace SmartInfraredSystem
             int maxY = this.ClientSize.Height - this.selectedPictureBox.Height;
 
             this.selectedPictureBox.Location = new Point(
-                Math.Min(Math.Max(this.selectedPictureBox.Location.X, -maxX), 0),
-                Math.Min(Math.Max(this.selectedPictureBox.Location.Y, -maxY), 0));
+                Math.Min(Math.Max(this.selectedPictureBox.Location.X, maxX), 0),
+                Math.Min(Math.Max(this.selectedPictureBox.Location.Y, maxY), 0));
         }
 
         /// <summary>
@@ -368,9 +368,16 @@ namespace SmartInfraredSystem
         /// </summary>
         bool HandlePasteImage()
         {
-            if (this.selectedPictureBox == null)
+            if (this.selectedPictureBox == null || !this.selectedPictureBox.Enabled)
             {
                 System.Windows.Forms.MessageBox.Show("This image might be locked.");
+                return false;
+            }
+
+            var parentPanel = this.selectedPictureBox?.Parent as Panel;
+
+            if (!Clipboard.ContainsImage())
+            {
                 return false;
             }
 
@@ -379,13 +386,6 @@ namespace SmartInfraredSystem
             // ClientSize.
             this.selectedPictureBox.Width = 10;
             this.selectedPictureBox.Height = 10;
-
-            var parentPanel = this.selectedPictureBox?.Parent as Panel;
-
-            if (!Clipboard.ContainsImage())
-            {
-                return false;
-            }
 
             Image img = Clipboard.GetImage();
 
@@ -691,7 +691,9 @@ namespace SmartInfraredSystem
             }
             else
             {
+                CurrentStatus = ReportStatus.NotApproved;
                 this.approvalCheckbox.Checked = false;
+                this.approvalCheckbox.Enabled = true;
             }
         }
 
@@ -861,13 +863,17 @@ namespace SmartInfraredSystem
             // A new BindingSource starts at position 0, so assigning 0 alone would not raise
             // PositionChanged. Jumping to the last item first makes the second assignment a real
             // change, which loads the inspector and reviewer combos for the first report. With one
-            // report, Count - 1 is 0, so neither assignment raises the event.
+            // report, Count - 1 is 0, so neither assignment raises the event and the combos are
+            // loaded directly.
             infraredReportBindingSource.Position = ((List<InfraredReport>)infraredReportBindingSource.DataSource).Count - 1;
             infraredReportBindingSource.Position = 0;
+            if (infraredReportBindingSource.Count == 1)
+                InfraredReportBindingSource_PositionChanged(infraredReportBindingSource, EventArgs.Empty);
 
             infraredReportBindingSource.BindingComplete += InfraredReportBindingSource_BindingComplete;
 
             reportBindingNavigator.BindingSource = infraredReportBindingSource;
+            reportBindingNavigator.ItemClicked -= ReportBindingNavigator_ItemClicked;
             reportBindingNavigator.ItemClicked += ReportBindingNavigator_ItemClicked;
         }
 
@@ -1064,14 +1070,14 @@ namespace SmartInfraredSystem
         }
 
         /// <summary>
-        /// The checkbox maps only to Set or NotApproved. This method never sends Approved.
+        /// The checkbox maps to Set or NotApproved; an Approved report stays Approved.
         /// </summary>
         private async Task SaveRecordStatus()
         {
             await this._reportServices.UpdateRecordStatus(new UpdateRecordStatusRequest()
             {
                 RecordId = _record.Id,
-                Status = this.approvalCheckbox.Checked ? ReportStatus.Set : ReportStatus.NotApproved, 
+                Status = this.approvalCheckbox.Checked ? (this.CurrentStatus == ReportStatus.Approved ? ReportStatus.Approved : ReportStatus.Set) : ReportStatus.NotApproved, 
                 Type = this._type,
 
             });
@@ -1195,7 +1201,7 @@ namespace SmartInfraredSystem
             }
             catch (Exception ex)
             {
-                MessageBox.Show($"Download Encountered an issue! Please ensure that the same PDF file you're trying to create is not currently open.");
+                MessageBox.Show($"Download Encountered an issue! Please ensure that the same PDF file you're trying to create is not currently open. {ex.Message}");
             }
         }
 
@@ -1403,7 +1409,7 @@ namespace SmartInfraredSystem
 
         /// <summary>
         /// The grid reuses one editing TextBox across cells, so handlers are removed before being
-        /// added to keep a single subscription.
+        /// added to keep a single subscription, and the digit filter stays on the numeric columns.
         /// </summary>
         private void dataGridView2_EditingControlShowing_1(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
@@ -1412,14 +1418,13 @@ namespace SmartInfraredSystem
                 textBox.Enter -= TextBox_Enter;
                 textBox.Enter += TextBox_Enter;
             }
+            e.Control.KeyPress -= new KeyPressEventHandler(Column1_KeyPress);
 
             if ((dataGridView2.CurrentCell.ColumnIndex == dataGridView2.Columns["AnomalyTempCol"].Index) ||
                (dataGridView2.CurrentCell.ColumnIndex == dataGridView2.Columns["AnomalyTCol"].Index) ||
                (dataGridView2.CurrentCell.ColumnIndex == dataGridView2.Columns["AnomalyTempDiffCol"].Index) ||
                (dataGridView2.CurrentCell.ColumnIndex == dataGridView2.Columns["AnomalyEmissivityCol"].Index))
             {
-                e.Control.KeyPress -= new KeyPressEventHandler(Column1_KeyPress);
-
                 if (e.Control is TextBox tb)
                 {
                     tb.KeyPress += new KeyPressEventHandler(Column1_KeyPress);
@@ -1459,17 +1464,17 @@ namespace SmartInfraredSystem
         }
 
         /// <summary>
-        /// The active text box, set on click, decides which date field is written. Only MM/dd/yyyy
-        /// and M/d/yyyy in the invariant culture are accepted, so partial text typed along the way
-        /// saves nothing.
+        /// The active text box, set on click, decides which date field is written. Only the current
+        /// culture's short date, as the picker writes it, is accepted, so partial text typed along
+        /// the way saves nothing.
         /// </summary>
         private void Textbox_TextChanged(object sender, EventArgs e)
         {
             if (activeTextBox == null || sender != activeTextBox)
                 return;
 
-            string[] dateFormats = { "MM/dd/yyyy", "M/d/yyyy" };
-            if (DateOnly.TryParseExact(activeTextBox.Text, dateFormats, CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out DateOnly dateOnly))
+            string[] dateFormats = { CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern };
+            if (DateOnly.TryParseExact(activeTextBox.Text, dateFormats, CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.None, out DateOnly dateOnly))
             {
                 if (infraredReportBindingSource != null)
                 {

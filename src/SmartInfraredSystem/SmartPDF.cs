@@ -100,10 +100,6 @@ namespace SmartInfraredSystem
         public SmartPDF(ReportType type)
         {
             _dbContext = new melvinordbContext(Program.ConnectionString);
-            // f_cn is still null at this point, so this "bold" font carries no base font; the
-            // BaseFonts are only created on the lines below. Any font that needs f_cb or f_cn must
-            // be built after those lines.
-            bold = new iTextSharp.text.Font(f_cn, 8, iTextSharp.text.Font.BOLD);
             _type = type;
             // Registers the code-page provider. .NET 6 does not ship CP1252 by default, and the
             // BaseFont creation below needs it.
@@ -112,7 +108,8 @@ namespace SmartInfraredSystem
             // so the machine that views the PDF must supply the font.
             f_cb = BaseFont.CreateFont("c:\\windows\\fonts\\tahoma.ttf", BaseFont.CP1252, BaseFont.NOT_EMBEDDED);
             f_cn = BaseFont.CreateFont("c:\\windows\\fonts\\tahoma.ttf", BaseFont.CP1252, BaseFont.NOT_EMBEDDED);
-
+            // Any font that needs f_cb or f_cn must be built after those lines.
+            bold = new iTextSharp.text.Font(f_cn, 8, iTextSharp.text.Font.BOLD);
 
             h1 = new iTextSharp.text.Font(f_cb, 16, iTextSharp.text.Font.NORMAL);
             h2 = new iTextSharp.text.Font(f_cb, 11, iTextSharp.text.Font.NORMAL);
@@ -136,7 +133,7 @@ namespace SmartInfraredSystem
         #region Events
         /// <summary>
         /// Must be awaited before CreatePDF. It fills _record with its reports and summaries and
-        /// fills _customer; PdfHeader dereferences _customer.Name without a null check.
+        /// fills _customer, which is null when no customer matches.
         /// </summary>
         public async Task InitiateRecord(InfraredRecord record)
         {
@@ -152,8 +149,8 @@ namespace SmartInfraredSystem
         /// <summary>
         /// Copies every page of a template PDF onto the document at its original size and offset.
         /// When title is false, a new page follows each one. A missing or unreadable template is
-        /// only logged to the console and the run continues without it. The PdfReader is never
-        /// closed.
+        /// only logged to the console and the run continues without it. The PdfReader is freed and
+        /// closed once its pages are added.
         /// </summary>
         private void AddPdfPage(PdfWriter writer, string pdfPath, Document document, bool title = false)
         {
@@ -173,6 +170,8 @@ namespace SmartInfraredSystem
                     if (!title)
                         document.NewPage(); // Create a new page for the next one
                 }
+                writer.FreeReader(reader);
+                reader.Close();
             }
             catch (Exception e)
             {
@@ -316,10 +315,9 @@ namespace SmartInfraredSystem
             var pageSize = new iTextSharp.text.Rectangle(612, 936);
 
             document = new Document(pageSize, 35, 35, 15, (int)50);
-            // Only the relative "pdf" folder is created here. If Config.PDFFolder points somewhere
-            // else, that folder must already exist or the FileStream below throws.
-            if (!Directory.Exists("pdf"))
-                Directory.CreateDirectory("pdf");
+            // The configured folder, or the relative "pdf" folder, is created when missing.
+            if (!Directory.Exists(string.IsNullOrEmpty(Config.PDFFolder) ? "pdf" : Config.PDFFolder))
+                Directory.CreateDirectory(string.IsNullOrEmpty(Config.PDFFolder) ? "pdf" : Config.PDFFolder);
             // Filename is read exactly once here, so the path is fixed before anything is written.
             using (var fs = new FileStream(Filename, FileMode.Create, FileAccess.Write))
             using (var pdfWriter = writer = PdfWriter.GetInstance(document, fs))
@@ -956,11 +954,11 @@ namespace SmartInfraredSystem
             headerTable.SetWidths(header);
 
             // The result is never used. The full name is printed unsplit below.
-            var listName = SplitToLines(_customer.Name, 70).ToList();
+            var listName = SplitToLines(_customer?.Name, 70).ToList();
 
             headerTable.AddCell(CreateCell("Customer Name", bold, rowspan: 2, hAlign: Element.ALIGN_LEFT, vAlign: Element.ALIGN_MIDDLE));
             headerTable.AddCell(CreateCell(
-                _customer.Name, normal, rowspan: 2, hAlign: Element.ALIGN_LEFT, vAlign: Element.ALIGN_MIDDLE));
+                _customer?.Name ?? string.Empty, normal, rowspan: 2, hAlign: Element.ALIGN_LEFT, vAlign: Element.ALIGN_MIDDLE));
 
             // Places a hyphen after the fourth character of the reference, for example 20240012
             // becomes 2024-0012. A Refno with fewer than four digits throws
@@ -1112,9 +1110,9 @@ namespace SmartInfraredSystem
             reqno.Padding = 10f;
             datatable.AddCell(reqno);
 
-            datatable.AddCell(CreateCell("Hotspot", bold, hAlign: Element.ALIGN_CENTER, vAlign: Element.ALIGN_CENTER));
-            datatable.AddCell(CreateCell("Description", bold, hAlign: Element.ALIGN_CENTER, vAlign: Element.ALIGN_CENTER));
-            datatable.AddCell(CreateCell("Temp.°C", bold, hAlign: Element.ALIGN_CENTER, vAlign: Element.ALIGN_CENTER));
+            datatable.AddCell(CreateCell("Hotspot", bold, hAlign: Element.ALIGN_CENTER, vAlign: Element.ALIGN_MIDDLE));
+            datatable.AddCell(CreateCell("Description", bold, hAlign: Element.ALIGN_CENTER, vAlign: Element.ALIGN_MIDDLE));
+            datatable.AddCell(CreateCell("Temp.°C", bold, hAlign: Element.ALIGN_CENTER, vAlign: Element.ALIGN_MIDDLE));
 
             foreach (var hotspot in _report.Hotspots)
             {
@@ -1374,7 +1372,7 @@ namespace SmartInfraredSystem
             datatable.SetWidths(relativeWidths);
             // Three columns: action text (380), date (100) and done-by (100). The heading row adds
             // one boxed title per column.
-            var typeRec = AddToBox(new Phrase("Corrective Action Taken 2", h2_red), Element.ALIGN_LEFT);
+            var typeRec = AddToBox(new Phrase("Corrective Action Taken", h2_red), Element.ALIGN_LEFT);
             var typeREcCell = new PdfPCell(typeRec) { Border = 0, PaddingBottom = 5 };
 
             datatable.AddCell(typeREcCell);
@@ -1394,7 +1392,7 @@ namespace SmartInfraredSystem
             typeREcCell = new PdfPCell(new Paragraph(text));
             typeREcCell.Padding = 10;
             typeREcCell.HorizontalAlignment = Element.ALIGN_LEFT;
-            typeREcCell.VerticalAlignment = Element.ALIGN_CENTER;
+            typeREcCell.VerticalAlignment = Element.ALIGN_MIDDLE;
             datatable.AddCell(typeREcCell);
 
             // CorrectionDate is printed with the current culture's default ToString format, not
@@ -1402,13 +1400,13 @@ namespace SmartInfraredSystem
             typeREcCell2 = new PdfPCell(new Phrase(_report.CorrectionDate.ToString(), normal));
             typeREcCell2.Padding = 10;
             typeREcCell2.HorizontalAlignment = Element.ALIGN_CENTER;
-            typeREcCell2.VerticalAlignment = Element.ALIGN_CENTER;
+            typeREcCell2.VerticalAlignment = Element.ALIGN_MIDDLE;
             datatable.AddCell(typeREcCell2);
 
             typeREcCell2 = new PdfPCell(new Phrase(_report.CorrectionBy ?? string.Empty, normal));
             typeREcCell2.Padding = 10;
             typeREcCell2.HorizontalAlignment = Element.ALIGN_CENTER;
-            typeREcCell2.VerticalAlignment = Element.ALIGN_CENTER;
+            typeREcCell2.VerticalAlignment = Element.ALIGN_MIDDLE;
             datatable.AddCell(typeREcCell2);
             return datatable;
         }
@@ -1463,9 +1461,9 @@ namespace SmartInfraredSystem
                     apporverRoleId = apporver.PositionId;
             }
             var firstReport = _record.Reports.FirstOrDefault();
-            if (_report.InspectedBy.HasValue)
+            if (_report?.InspectedBy.HasValue == true)
                 inspectedBy = User.GetUserWithRole(_report.InspectedBy.Value, assistRoleId);
-            if (_report.EvaluationBy.HasValue)
+            if (_report?.EvaluationBy.HasValue == true)
                 evaluatedBy = User.GetUserWithRole(_report.EvaluationBy.Value, reviewerRoleId);
 
             // The approver is looked up by position alone, so every page shows the same approver
@@ -1526,7 +1524,7 @@ namespace SmartInfraredSystem
             typeREcCell.Border = 0;
             innertable.AddCell(typeREcCell);
 
-            string witness = _report.WitnessedBy?.ToUpper() ?? string.Empty;
+            string witness = _report?.WitnessedBy?.ToUpper() ?? string.Empty;
 
             typeREcCell = new PdfPCell(new Phrase(witness, normal));
             typeREcCell.HorizontalAlignment = Element.ALIGN_CENTER;

@@ -83,10 +83,11 @@ namespace SmartInfraredSystem
 
             this.ActionsCol.Visible = false;
 
-            // The corrective-actions column is shown only for Abnormal summaries.
+            // The corrective-actions columns are shown only for Abnormal summaries.
             if (_type == ReportType.Abnormal)
             {
                 this.ActionsCol.Visible = true;
+                this.ActionsCol2.Visible = true;
             }
         }
 
