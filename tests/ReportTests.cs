@@ -28,7 +28,7 @@ public class ReportTests
         var record = AddRecord();
         using (var db = new melvinordbContext(Program.ConnectionString))
         {
-            db.InfraredReports.Add(new InfraredReport { InfraredId = record.Id, Type = ReportType.Boiler, Equipment = "Boiler 1", Hotspots = { new InfraredHotspot { Hotspot = "H1" } } });
+            db.InfraredReports.Add(new InfraredReport { InfraredId = record.Id, Type = ReportType.Boiler, Equipment = "Boiler 1", InspectedBy = db.Users.Single(x => x.Username == "ian").Id, Hotspots = { new InfraredHotspot { Hotspot = "H1" } } });
             db.SaveChanges();
         }
 
@@ -39,6 +39,7 @@ public class ReportTests
             form.Show();
             var control = await OpenRecord(form, ReportType.Boiler, "acme");
             Assert.Equal("Boiler 1", Get<TextBox>(control, "equipText").Text);
+            Assert.Equal("Ian Inspector", Get<ComboBox>(control, "inspectorCombo2").Text);
 
             var hotspot = Get<DataGridView>(control, "dataGridView2").Rows[0];
             hotspot.Cells[2].Value = 65.5;
@@ -90,11 +91,14 @@ public class ReportTests
             }
 
             var reports = Get<BindingSource>(control, "infraredReportBindingSource");
+            Call(control, "recordsDGV_CellClick", Get<DataGridView>(control, "recordsDGV"), new DataGridViewCellEventArgs(0, 0));
+            await Until(() => Get<BindingSource>(control, "infraredReportBindingSource") != reports);
+            reports = Get<BindingSource>(control, "infraredReportBindingSource");
             reports.Position = 0;
             int deleted = ((InfraredReport)reports.Current).Id;
             var navigator = Get<CoreBindingNavigator2>(control, "reportBindingNavigator");
-            Call(control, "ReportBindingNavigator_ItemClicked", navigator, new ToolStripItemClickedEventArgs(navigator.Items["bindingNavigatorDeleteItem"]));
-            Assert.Contains("Are you sure you want to delete this record?", Messages.Last());
+            Call(navigator, "OnItemClicked", new ToolStripItemClickedEventArgs(navigator.Items["bindingNavigatorDeleteItem"]));
+            Assert.Single(Messages, x => x.Contains("Are you sure you want to delete this record?"));
             using (var db = new melvinordbContext(Program.ConnectionString))
             {
                 Assert.False(db.InfraredReports.Any(x => x.Id == deleted));
@@ -109,11 +113,12 @@ public class ReportTests
     {
         Reset();
         var record = AddRecord();
+        AddRecord(20260002);
         Run(async () =>
         {
             var form = Program.BuildServices().GetRequiredService<Form1>();
             form.Show();
-            var control = await OpenRecord(form, ReportType.Boiler, "acme");
+            var control = await OpenRecord(form, ReportType.Boiler, "20260001");
             var save = Get<Button>(control, "button3");
             save.PerformClick();
             await Until(() => Messages.Count == 1);
@@ -127,7 +132,7 @@ public class ReportTests
                 db.SaveChanges();
             }
 
-            control = await OpenRecord(form, ReportType.Boiler, "acme");
+            control = await OpenRecord(form, ReportType.Boiler, "20260001");
             Assert.True(Get<CheckBox>(control, "approvalCheckbox").Checked);
             Assert.False(Get<Button>(control, "button2").Enabled);
             using (var db = new melvinordbContext(Program.ConnectionString))
@@ -136,10 +141,24 @@ public class ReportTests
                 db.SaveChanges();
             }
 
-            control = await OpenRecord(form, ReportType.Boiler, "acme");
+            control = await OpenRecord(form, ReportType.Boiler, "20260001");
             Assert.True(Get<CheckBox>(control, "approvalCheckbox").Checked);
             Assert.False(Get<CheckBox>(control, "approvalCheckbox").Enabled);
             Assert.True(Get<Button>(control, "button2").Enabled);
+
+            // The approved report's pictures are locked, and saving keeps it approved.
+            Call(control, "thermoImage_Click", null, EventArgs.Empty);
+            Assert.False((bool)Call(control, "HandlePasteImage"));
+            Assert.Contains("This image might be locked.", Messages.Last());
+            Get<Button>(control, "button3").PerformClick();
+            await Until(() => Messages.Last().Contains("Changes saved"));
+            using (var db = new melvinordbContext(Program.ConnectionString))
+                Assert.Equal(ReportStatus.Approved, db.InfraredRecordStatus.Single().Status);
+
+            // A record with no status after it can be sent for approval.
+            Get<TextBox>(control, "searchText").Text = "20260002";
+            await PickRecord(control, 0, "20260002");
+            Assert.True(Get<CheckBox>(control, "approvalCheckbox").Enabled);
         });
     }
 
@@ -158,6 +177,11 @@ public class ReportTests
             before.Text = "03/1";
             PickDay(Get<DateTimePicker>(control, "dateTimePicker"), new DateTime(2026, 3, 15));
             Assert.Equal("03/15/2026", before.Text);
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-GB");
+            Call(control, "TextBoxDate_Click", Get<TextBox>(control, "afterText"), EventArgs.Empty);
+            PickDay(Get<DateTimePicker>(control, "dateTimePicker"), new DateTime(2026, 4, 20));
+            System.Threading.Thread.CurrentThread.CurrentCulture = culture;
             Get<ComboBox>(control, "inspectorCombo2").SelectedIndex = 1;
             Get<ComboBox>(control, "reviewerCombo").SelectedIndex = 1;
             Get<TabControl>(control, "tabControl1").SelectedIndex = 1;
@@ -177,6 +201,7 @@ public class ReportTests
             using var db = new melvinordbContext(Program.ConnectionString);
             var report = db.InfraredReports.Single();
             Assert.Equal("March 15, 2026", report.BeforeDate?.ToString("MMMM dd, yyyy"));
+            Assert.Equal("April 20, 2026", report.AfterDate?.ToString("MMMM dd, yyyy"));
             Assert.Equal("Boiler 9", report.Equipment);
             Assert.Equal(db.Users.Single(x => x.Username == "ian").Id, report.InspectedBy);
             Assert.Equal(db.Users.Single(x => x.Username == "rita").Id, report.EvaluationBy);
