@@ -86,12 +86,22 @@ public class ApprovalTests
     {
         Reset();
         AddReports(ReportType.Boiler, ReportStatus.Pending);
+        using (var db = new melvinordbContext(Program.ConnectionString))
+        {
+            db.InfraredRecordStatus.Add(new InfraredRecordStatus { Record = new InfraredRecord { Refno = 20260002, Refdate = DateTime.Now }, Type = ReportType.Boiler, Status = ReportStatus.Pending });
+            db.SaveChanges();
+        }
         Run(async () =>
         {
             var form = Program.BuildServices().GetRequiredService<Form1>();
             form.Show();
-            var pending = await BoilerList(form, "For Approval");
-            var search = Get<TextBox>(pending.Parent.Parent, "searchTextBox");
+            var list = Open<ApprovalListControl>(form, "For Approval");
+            var boiler = Get<SplitContainer>(list, "splitContainer1").Panel1.Controls.OfType<ApprovalControl>().Single();
+            var search = Get<TextBox>(boiler, "searchTextBox");
+            // Typing while the list still loads finds nothing yet.
+            search.Text = "acme";
+            var pending = Get<DataGridView>(boiler, "recordsDGV");
+            await Until(() => pending.Rows.Count == 2);
             search.Text = "ACME";
             Assert.Single((List<InfraredRecordStatus>)pending.DataSource);
             search.Text = "20269";

@@ -16,6 +16,8 @@ public class LibraryTests
             form.Show();
             button.PerformClick();
             var picker = Get<DateTimePicker>(button, "_dateTimePicker");
+            Assert.Same(form, picker.Parent);
+            Assert.Equal(new Point(button.Left, button.Bottom), picker.Location);
             picker.Value = new DateTime(2026, 3, 15);
             Assert.Equal(new DateTime(2026, 3, 15).ToShortDateString(), button.Text);
         });
@@ -60,5 +62,9 @@ public class LibraryTests
 
         Assert.Equal((100f, 700f), (Signature.x, Signature.y));
         Assert.Contains("/Subtype/Image", System.Text.Encoding.ASCII.GetString(pdf.ToArray()));
+        // The image is drawn outside any text object (BT ... ET).
+        string content = System.Text.Encoding.ASCII.GetString(new PdfReader(pdf.ToArray()).GetPageContent(1));
+        Assert.Contains(" Do", content);
+        Assert.DoesNotMatch(@"BT((?!ET)[\s\S])* Do", content);
     }
 }

@@ -10,6 +10,11 @@ public class RecordsTests
         Reset();
         AddRecord(20260001);
         AddRecord(20260002);
+        using (var db = new melvinordbContext(Program.ConnectionString))
+        {
+            db.InfraredRecords.Add(new InfraredRecord { Refno = 20260003, Refdate = DateTime.Now });
+            db.SaveChanges();
+        }
         Run(async () =>
         {
             var form = Program.BuildServices().GetRequiredService<Form1>();
