@@ -39,6 +39,11 @@ public class NewRecordTests
         Reset();
         AddReports(ReportType.Boiler, ReportStatus.NotApproved);
         var second = AddReports(ReportType.Boiler, ReportStatus.NotApproved, 20260002);
+        using (var context = new melvinordbContext(Program.ConnectionString))
+        {
+            context.UserRoles.Add(new UserRole { User = new User { Username = "ina", Fullname = "Ina Inspector" }, PositionId = 13 });
+            context.SaveChanges();
+        }
         Run(async () =>
         {
             var form = Program.BuildServices().GetRequiredService<Form1>();
@@ -55,6 +60,19 @@ public class NewRecordTests
             var hotspots = Get<DataGridView>(control, "dataGridView2");
             Assert.Equal("H2", hotspots.Rows[0].Cells[0].Value);
             Assert.Equal("SERIOUS", hotspots.Rows[0].Cells["AnomallyLabelCol"].FormattedValue);
+
+            // The navigator's "+" adds a report of the record, saved with it.
+            var navigator = Get<CoreBindingNavigator2>(control, "reportBindingNavigator");
+            navigator.Items[navigator.Items.IndexOf(navigator.DeleteItem) - 1].PerformClick();
+            reports.Position = 2;
+            ((InfraredReport)reports.Current).Equipment = "Pump 9";
+            Get<ComboBox>(control, "inspectorCombo").SelectedIndex = 1;
+            Call(control, "button1_Click", null, EventArgs.Empty);
+            Assert.Contains("Changes saved successfully.", Messages.Last());
+            using var db = new melvinordbContext(Program.ConnectionString);
+            Assert.Equal(3, db.InfraredReports.Count(x => x.InfraredId == second.Id));
+            var added = db.InfraredReports.OrderBy(x => x.Id).ToList().Last();
+            Assert.Equal(("Pump 9", db.Users.Single(x => x.Username == "ina").Id), (added.Equipment, added.InspectedBy.Value));
         });
     }
 }

@@ -1142,6 +1142,8 @@ namespace SmartInfraredSystem
             // 
             // reportBindingNavigator
             // 
+            reportBindingNavigator.AddNewItem.Click += reportBindingNavigatorAddNewItem_Click;
+            reportBindingNavigator.AddNewItem = null;
             reportBindingNavigator.BackColor = System.Drawing.SystemColors.ControlLightLight;
             reportBindingNavigator.Dock = System.Windows.Forms.DockStyle.Bottom;
             reportBindingNavigator.Location = new System.Drawing.Point(0, 430);

@@ -743,13 +743,14 @@ namespace SmartInfraredSystem
             if (infraredReportBindingSource != null)
             {
                 var report = infraredReportBindingSource?.Current as InfraredReport;
-                if (report != null && report.Id != 0 && inspectorCombo.SelectedValue != null)
+                if (report != null)
                 {
-                    // Every selection change of a stored report writes to the database at once.
-                    // That includes changes made in code, such as the position handler; ClearForm's
-                    // empty selection writes nothing.
+                    // Every selection change writes to the database at once. That includes changes
+                    // made in code, such as the position handler or ClearForm setting
+                    // SelectedIndex. A report not stored yet keeps its state.
                     report.InspectedBy = int.Parse(inspectorCombo.SelectedValue.ToString()) ;
-                    dbContext.Entry(report).State = EntityState.Modified;    
+                    if (report.Id != 0)
+                        dbContext.Entry(report).State = EntityState.Modified;    
                     dbContext.SaveChanges();
                 }
             }
