@@ -32,7 +32,7 @@ public static class Fixture
         db.Database.EnsureDeleted();
         db.Database.EnsureCreated();
         db.Customers.Add(new Customer { Name = "Acme Power", Address = "12 Main St, Springfield" });
-        foreach (var (username, fullname, position) in new[] { ("admin", "Ana Admin", 1), ("ian", "Ian Inspector", 13), ("carl", "Carl Certified", 14), ("rita", "Rita Reviewer", 15) })
+        foreach (var (username, fullname, position) in new[] { ("admin", "Ana Admin", 1), ("ian", "Ian Inspector", 13), ("carl", "Carl Certified", 14), ("rita", "Rita Reviewer", 15), ("ina", "Ina Inspector", 13) })
         {
             var user = new User { Username = username, Fullname = fullname, PasswordHash = "2bb80d537b1da3e38bd30361aa855686bde0eacd7162fef6a25fe97bf527a25b" };
             db.UserRoles.Add(new UserRole { User = user, PositionId = position });
@@ -198,6 +198,17 @@ public static class Fixture
         db.InfraredRecordStatus.Add(new InfraredRecordStatus { RecordId = record.Id, Type = type, Status = status, Remarks = "Check pump 7" });
         db.SaveChanges();
         return record;
+    }
+
+    /// <summary>
+    /// A record with one Boiler report, inspected by the user.
+    /// </summary>
+    public static void AddReport(int refno, string inspector)
+    {
+        var record = AddRecord(refno);
+        using var db = new melvinordbContext(Program.ConnectionString);
+        db.InfraredReports.Add(new InfraredReport { InfraredId = record.Id, Type = ReportType.Boiler, InspectedBy = db.Users.Single(x => x.Username == inspector).Id });
+        db.SaveChanges();
     }
 
     /// <summary>

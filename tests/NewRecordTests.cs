@@ -39,11 +39,7 @@ public class NewRecordTests
         Reset();
         AddReports(ReportType.Boiler, ReportStatus.NotApproved);
         var second = AddReports(ReportType.Boiler, ReportStatus.NotApproved, 20260002);
-        using (var context = new melvinordbContext(Program.ConnectionString))
-        {
-            context.UserRoles.Add(new UserRole { User = new User { Username = "ina", Fullname = "Ina Inspector" }, PositionId = 13 });
-            context.SaveChanges();
-        }
+        AddReport(20260003, "ian");
         Run(async () =>
         {
             var form = Program.BuildServices().GetRequiredService<Form1>();
@@ -71,8 +67,12 @@ public class NewRecordTests
             Assert.Contains("Changes saved successfully.", Messages.Last());
             using var db = new melvinordbContext(Program.ConnectionString);
             Assert.Equal(3, db.InfraredReports.Count(x => x.InfraredId == second.Id));
-            var added = db.InfraredReports.OrderBy(x => x.Id).ToList().Last();
+            var added = db.InfraredReports.Where(x => x.InfraredId == second.Id).OrderBy(x => x.Id).ToList().Last();
             Assert.Equal(("Pump 9", db.Users.Single(x => x.Username == "ina").Id), (added.Equipment, added.InspectedBy.Value));
+
+            // A record with one report shows its inspector.
+            await PickRecord(control, 2, "20260003");
+            Assert.Equal("Ian Inspector", Get<ComboBox>(control, "inspectorCombo").Text);
         });
     }
 }

@@ -534,9 +534,12 @@ namespace SmartInfraredSystem
 
             // Moving to the last report and back to the first makes PositionChanged and
             // CurrentChanged fire for the first report when there are several. With a single
-            // report both values are 0, so the position does not move.
+            // report both values are 0, so the position does not move and the combo is loaded
+            // directly.
             infraredReportBindingSource.Position = ((List<InfraredReport>)infraredReportBindingSource.DataSource).Count() - 1;
             infraredReportBindingSource.Position = 0;
+            if (infraredReportBindingSource.Count == 1)
+                InfraredReportBindingSource_PositionChanged(infraredReportBindingSource, EventArgs.Empty);
 
             infraredReportBindingSource.BindingComplete += InfraredReportBindingSource_BindingComplete;
 

@@ -618,9 +618,12 @@ namespace SmartInfraredSystem
             // Moving to the last report and then back to 0 makes PositionChanged and
             // CurrentChanged fire for the first report, which syncs the combo boxes and the entity
             // state. A fresh BindingSource already sits at 0 with no event raised. With a single
-            // report both assignments are 0, so no change event fires from here.
+            // report both assignments are 0, so no change event fires from here and the combos are
+            // loaded directly.
             infraredReportBindingSource.Position = ((List<InfraredReport>)infraredReportBindingSource.DataSource).Count - 1;
             infraredReportBindingSource.Position = 0;
+            if (infraredReportBindingSource.Count == 1)
+                InfraredReportBindingSource_PositionChanged(infraredReportBindingSource, EventArgs.Empty);
 
           
 
