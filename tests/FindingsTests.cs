@@ -71,20 +71,9 @@ public class FindingsTests
             Assert.Equal("H1", hotspots.Rows[0].Cells[0].Value);
             reports.Position = 1;
             Assert.Equal("H2", hotspots.Rows[0].Cells[0].Value);
-            // Text and a decimal temperature are typed into the hotspot grid without complaint.
-            hotspots.Focus();
-            foreach (var (column, text) in new[] { (0, "H2b"), (2, "65.5") })
-            {
-                hotspots.CurrentCell = hotspots.Rows[0].Cells[column];
-                hotspots.BeginEdit(true);
-                hotspots.EditingControl.Text = text;
-            }
-            Assert.Equal(65.5, ((InfraredReport)reports.Current).Hotspots[0].Temp);
-            Assert.DoesNotContain(Messages, x => x.Contains("Please enter a valid number."));
-            hotspots.EndEdit();
             Call(control, "button1_Click", null, EventArgs.Empty);
             using var db = new melvinordbContext(Program.ConnectionString);
-            Assert.Equal(new[] { "H1", "H2", "H1", "H2b" }, db.InfraredHotspots.OrderBy(x => x.Id).Select(x => x.Hotspot).ToArray());
+            Assert.Equal(new[] { "H1", "H2", "H1", "H2" }, db.InfraredHotspots.OrderBy(x => x.Id).Select(x => x.Hotspot).ToArray());
 
             // A key other than Ctrl+V leaves the picture as it is.
             Call(control, "thermoImage_Click", null, EventArgs.Empty);

@@ -1080,7 +1080,7 @@ namespace SmartInfraredSystem
                     {
                         string cellValue = cell.EditedFormattedValue as string;
                         double result;
-                        if (cellValue != null && cell.ValueType == typeof(double?))
+                        if (cellValue != null && new[] { "AnomallyTempCol", "AnomallyTCol", "AnomallyTempDiffCol", "AnomallyEmissivityCol" }.Contains(cell.OwningColumn.Name))
                         {
                             // Check if the value is a valid number
                             if (double.TryParse(cellValue, out result))
