@@ -15,7 +15,7 @@ public class PdfTests
             db.InfraredRecordStatus.Add(new InfraredRecordStatus { Record = new InfraredRecord { Refno = 20260002, Refdate = DateTime.Now, Customerid = record.Customerid }, Type = ReportType.Electrical, Status = ReportStatus.Approved });
             db.SaveChanges();
         }
-        foreach (var name in new[] { "20260001_Electrical.pdf", "20260002_Electrical.pdf", "20260001_Electrical(1).pdf" })
+        foreach (var name in new[] { "20260001_Electrical.pdf", "20260002_Electrical.pdf" })
             File.Delete(Path.Combine("pdf", name));
 
         Run(async () =>
