@@ -59,7 +59,9 @@ public class NewRecordTests
 
             // The navigator's "+" adds a report of the record, saved with it.
             var navigator = Get<CoreBindingNavigator2>(control, "reportBindingNavigator");
-            navigator.Items[navigator.Items.IndexOf(navigator.DeleteItem) - 1].PerformClick();
+            var add = navigator.Items[navigator.Items.IndexOf(navigator.DeleteItem) - 1];
+            Assert.True(add.Enabled);
+            add.PerformClick();
             reports.Position = 2;
             ((InfraredReport)reports.Current).Equipment = "Pump 9";
             Get<ComboBox>(control, "inspectorCombo").SelectedIndex = 1;

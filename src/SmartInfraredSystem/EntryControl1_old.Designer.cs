@@ -1143,6 +1143,7 @@ namespace SmartInfraredSystem
             // reportBindingNavigator
             // 
             reportBindingNavigator.AddNewItem.Click += reportBindingNavigatorAddNewItem_Click;
+            reportBindingNavigator.AddNewItem.Enabled = true;
             reportBindingNavigator.AddNewItem = null;
             reportBindingNavigator.BackColor = System.Drawing.SystemColors.ControlLightLight;
             reportBindingNavigator.Dock = System.Windows.Forms.DockStyle.Bottom;
