@@ -53,8 +53,8 @@ namespace SmartInfraredSystem
             underline = new iTextSharp.text.Font(f_cn, 8, iTextSharp.text.Font.UNDERLINE);
             using (var rsDB = new melvinordbContext(Program.ConnectionString))
             {
-                // The customer can be null when there is no match; PdfHeader then prints no name
-                // or address.
+                // The customer can be null when there is no match; PdfHeader then prints an empty
+                // name and no address.
                 _customer = rsDB.Customers.Where(x => x.Id == record.Customerid).FirstOrDefault();
             }
         }
