@@ -24,12 +24,12 @@ public class PdfTests
             form.Show();
             var approved = Open<ApprovalListControl>(form, "Approved");
             var electrical = Get<DataGridView>(Get<SplitContainer>(approved, "splitContainer1").Panel2.Controls.OfType<ApprovalControl>().Single(), "recordsDGV");
-            await Until(() => electrical.Columns.Contains("DonwloadPDFColumn") && electrical.Rows.Count == 2 && electrical.Rows[0].DataBoundItem is InfraredRecordStatus);
+            await Until(() => electrical.Columns.Contains("DownloadPDFColumn") && electrical.Rows.Count == 2 && electrical.Rows[0].DataBoundItem is InfraredRecordStatus);
             async Task Download(int refno)
             {
                 int count = Messages.Count;
                 int row = electrical.Rows.Cast<DataGridViewRow>().Single(x => ((InfraredRecordStatus)x.DataBoundItem).Record.Refno == refno).Index;
-                Call(electrical.Parent.Parent, "recordsDGV_CellContentClick", electrical, new DataGridViewCellEventArgs(electrical.Columns["DonwloadPDFColumn"].Index, row));
+                Call(electrical.Parent.Parent, "recordsDGV_CellContentClick", electrical, new DataGridViewCellEventArgs(electrical.Columns["DownloadPDFColumn"].Index, row));
                 await Until(() => Messages.Count > count);
             }
             await Download(20260001);

@@ -3,7 +3,6 @@ using Microsoft.Extensions.DependencyInjection;
 using Melvinor.Services.Interfaces;
 using SmartInfraredSystem.Authentication;
 using MelvinorDB;
-using Microsoft.Extensions.DependencyInjection;
 
 namespace SmartInfraredSystem
 {
@@ -96,10 +95,10 @@ namespace SmartInfraredSystem
             {
                 // Initialize reruns after each approval, so the column is added only once; the
                 // name must match the case in the click handler.
-                if (!recordsDGV.Columns.Contains("DonwloadPDFColumn"))
+                if (!recordsDGV.Columns.Contains("DownloadPDFColumn"))
                 {
                     DataGridViewButtonColumn downloadButtonColumn = new DataGridViewButtonColumn();
-                    downloadButtonColumn.Name = "DonwloadPDFColumn"; 
+                    downloadButtonColumn.Name = "DownloadPDFColumn"; 
                     downloadButtonColumn.HeaderText = "Download PDF";
                     downloadButtonColumn.Text = "Download";
                     downloadButtonColumn.UseColumnTextForButtonValue = true;
@@ -202,7 +201,7 @@ namespace SmartInfraredSystem
                         case "ActionCol":
                             await Approve(record); // Perform the approval process
                             break;
-                        case "DonwloadPDFColumn":
+                        case "DownloadPDFColumn":
 
                             try
                             {

@@ -21,7 +21,6 @@ public class ApprovedControl : UserControl
 
     public ApprovedControl(Form1 mainForm)
     {
-        var ad = new melvinordbContext();
         mainForm.Title = "For Approval";
         _dbContext = new melvinordbContext(Program.ConnectionString);
         InitializeComponent();
@@ -218,14 +217,14 @@ public class ApprovedControl : UserControl
 
     private void recordsDGV_CellFormatting(object? sender, DataGridViewCellFormattingEventArgs e)
     {
-        var columnName = recordsDGV.Columns[e.ColumnIndex];
+        var column = recordsDGV.Columns[e.ColumnIndex];
         // Only dotted paths are walked here; plain property names are left to the grid's own
         // binding.
-        if (columnName.DataPropertyName.Contains("."))
+        if (column.DataPropertyName.Contains("."))
         {
             object referenceValue = recordsDGV.Rows[e.RowIndex].DataBoundItem;
             
-            var propertyChain = columnName.DataPropertyName.Split('.');
+            var propertyChain = column.DataPropertyName.Split('.');
             
             // A null link ends the walk with a null value. A record with no Customer shows an
             // empty cell instead of throwing.
