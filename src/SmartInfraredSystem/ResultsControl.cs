@@ -226,7 +226,7 @@ namespace SmartInfraredSystem
             this.SetInitialReference();
             this.panel3.Enabled = false;
 
-            _records = InfraredRecord.GetRecords(); ;
+            _records = InfraredRecord.GetRecords();
             recordsDGV.AutoGenerateColumns = false;
             recordsDGV.DataSource = _records;
             RefNoCol.DataPropertyName = "RefNo";
@@ -883,10 +883,10 @@ namespace SmartInfraredSystem
             {
                 int index = ((int)((dynamic)infraredReportBindingSource.Current).UserId);
 
-                int reveiwerCmbIndex = inspectorCombo2.FindStringExact(index.ToString());
-                if (reveiwerCmbIndex != -1)
+                int inspectorCmbIndex = inspectorCombo2.FindStringExact(index.ToString());
+                if (inspectorCmbIndex != -1)
                 {
-                    inspectorCombo2.SelectedIndex = reveiwerCmbIndex;
+                    inspectorCombo2.SelectedIndex = inspectorCmbIndex;
                 }
             }
         }
@@ -900,9 +900,7 @@ namespace SmartInfraredSystem
             using (var ms = new MemoryStream(byteArrayIn))
             {
                 // Load the image from the MemoryStream.
-                Image image = Image.FromStream(ms);
-
-                return image;
+                return Image.FromStream(ms);
             }
         }
 
@@ -967,7 +965,7 @@ namespace SmartInfraredSystem
         {
             if (infraredReportBindingSource.Current != null)
             {
-                int reviewerIndex = 0;
+                int inspectorIndex = 0;
 
                 var inspectedBy = ((dynamic)infraredReportBindingSource.Current).InspectedBy;
 
@@ -978,23 +976,23 @@ namespace SmartInfraredSystem
 
                     if (user == null)
                     {
-                        inspectorCombo2.SelectedIndex = reviewerIndex;
+                        inspectorCombo2.SelectedIndex = inspectorIndex;
                     }
                     else
                     {
-                        reviewerIndex = inspectorCombo2.FindStringExact(user.Fullname);
+                        inspectorIndex = inspectorCombo2.FindStringExact(user.Fullname);
                     }
                 }
 
-                if (reviewerIndex != -1)
+                if (inspectorIndex != -1)
                 {
                     // Setting SelectedIndex raises SelectedIndexChanged, which writes the id back
                     // to the report and saves.
-                    inspectorCombo2.SelectedIndex = reviewerIndex;
+                    inspectorCombo2.SelectedIndex = inspectorIndex;
                 }
 
                 var evaluationBy = ((dynamic)infraredReportBindingSource.Current).EvaluationBy;
-                int inspectorIndex = 0;
+                int reviewerIndex = 0;
 
                 if (evaluationBy != null)
                 {
@@ -1003,17 +1001,17 @@ namespace SmartInfraredSystem
 
                     if (user == null)
                     {
-                        reviewerCombo.SelectedIndex = inspectorIndex;
+                        reviewerCombo.SelectedIndex = reviewerIndex;
                     }
                     else
                     {
-                        inspectorIndex = reviewerCombo.FindStringExact(user.Fullname);
+                        reviewerIndex = reviewerCombo.FindStringExact(user.Fullname);
                     }
                 }
 
-                if (inspectorIndex != -1)
+                if (reviewerIndex != -1)
                 {
-                    reviewerCombo.SelectedIndex = inspectorIndex;
+                    reviewerCombo.SelectedIndex = reviewerIndex;
                 }
             }
         }
