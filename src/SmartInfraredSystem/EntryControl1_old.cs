@@ -139,14 +139,12 @@ namespace SmartInfraredSystem
 
         private async Task<List<InfraredReport>> LoadReports()
         {
-            var reports = await dbContext.InfraredReports
+            return await dbContext.InfraredReports
                 .ToListAsync();
-            return reports;
         }
 
         private async void SetInitialReference() {
 
-            var receord = new InfraredRecord();
             // The reference number is proposed here and parsed again when the record is added.
             refNoText.Text = InfraredRecord.GetNewRefNo();
         }
@@ -179,9 +177,7 @@ namespace SmartInfraredSystem
 
         private async Task<List<Customer>> LoadCustomer()
         {
-            var customers = await dbContext.Customers.ToListAsync();
-
-            return customers;
+            return await dbContext.Customers.ToListAsync();
         }
 
         private void TrackBar_ValueChanged(object sender, EventArgs e)
@@ -448,14 +444,14 @@ namespace SmartInfraredSystem
                 .ToList();
             infraredReportBindingSource.DataSource = reports;
 
-            var rec = dbContext.Customers .FirstOrDefault(x =>x.Id == record.Customerid);
+            var customer = dbContext.Customers .FirstOrDefault(x =>x.Id == record.Customerid);
 
             // Selection happens only when the customer returned by this query is one of the
             // combo's items; otherwise the combo and the address box keep what Initialize left.
-            if (rec != null && customerComboBox.Items.Contains(rec))
+            if (customer != null && customerComboBox.Items.Contains(customer))
             {
-                customerComboBox.SelectedItem = rec;
-                customerAddressText.Text = rec.Address;
+                customerComboBox.SelectedItem = customer;
+                customerAddressText.Text = customer.Address;
             }
 
             refNoText.Text = record.Refno.ToString();
@@ -489,10 +485,10 @@ namespace SmartInfraredSystem
             infraredReportBindingSource.PositionChanged += InfraredReportBindingSource_PositionChanged;
             infraredReportBindingSource.CurrentChanged += InfraredReportBindingSource_CurrentChanged;
 
-            var abc = infraredReportBindingSource.Current as InfraredReport;
+            var currentReport = infraredReportBindingSource.Current as InfraredReport;
 
-            if (abc!=null) {
-                var state = dbContext.Entry(abc).State;
+            if (currentReport!=null) {
+                var state = dbContext.Entry(currentReport).State;
                 Console.WriteLine(state);
             }
 

@@ -160,20 +160,20 @@ namespace SmartInfraredSystem
             var users = dbContext.UserRoles.Include(up => up.User).Include(up => up.Role).ToList();
             // Role names are compared exactly and case-sensitively. Users with no matching role
             // are not listed.
-            var ATs = users.Where(x => x.Role.Name.Equals("Assistant Thermographer")).Select(ur => new { Id = ur.User.Id, Fullname = ur.User.Fullname, Role = ur.Role.Name}).ToList();
+            var assistants = users.Where(x => x.Role.Name.Equals("Assistant Thermographer")).Select(ur => new { Id = ur.User.Id, Fullname = ur.User.Fullname, Role = ur.Role.Name}).ToList();
             // The blank entry needs the same property names, types and order to share the list's
             // anonymous type. Id 0 stands for no user, and choosing it saves 0 through the
             // SelectedIndexChanged handlers.
-            ATs.Insert(0, new { Id = 0, Fullname = "", Role = "" });
-            var RevTechs = users.Where(x => x.Role.Name.Equals("Reviewer / Technical Staff")).Select(ur => new { Id = ur.User.Id, Fullname = ur.User.Fullname, Role = ur.Role.Name }).ToList();
-            RevTechs.Insert(0, new { Id = 0, Fullname = "", Role = "" });
-            var CTs1 = users.Where(x => x.Role.Name.Equals("Certified Thermographer - 1")).Select(ur => new { Id = ur.User.Id, Fullname = ur.User.Fullname, Role = ur.Role.Name }).FirstOrDefault();
+            assistants.Insert(0, new { Id = 0, Fullname = "", Role = "" });
+            var reviewers = users.Where(x => x.Role.Name.Equals("Reviewer / Technical Staff")).Select(ur => new { Id = ur.User.Id, Fullname = ur.User.Fullname, Role = ur.Role.Name }).ToList();
+            reviewers.Insert(0, new { Id = 0, Fullname = "", Role = "" });
+            var approvers = users.Where(x => x.Role.Name.Equals("Certified Thermographer - 1")).Select(ur => new { Id = ur.User.Id, Fullname = ur.User.Fullname, Role = ur.Role.Name }).FirstOrDefault();
                 
-            inspectorCombo.DataSource = ATs;
+            inspectorCombo.DataSource = assistants;
             inspectorCombo.DisplayMember = "Fullname";
             inspectorCombo.ValueMember = "Id";
 
-            reviewerCombo.DataSource = RevTechs;
+            reviewerCombo.DataSource = reviewers;
             reviewerCombo.DisplayMember = "Fullname";
             reviewerCombo.ValueMember = "Id";
 
@@ -220,7 +220,7 @@ namespace SmartInfraredSystem
         }
         private async Task<List<Customer>> LoadCustomer()
         {
-            return await dbContext.Customers.ToListAsync(); ;
+            return await dbContext.Customers.ToListAsync();
         }
 
         /// <summary>
@@ -281,8 +281,8 @@ namespace SmartInfraredSystem
                     {
                         // The box is set to 10x10 before the panel is measured, then sized to the
                         // pasted image.
-                        var test = selectedPictureBox.Width = 10;
-                        var test2 = selectedPictureBox.Height = 10;
+                        selectedPictureBox.Width = 10;
+                        selectedPictureBox.Height = 10;
                         Image clipboardImage = Clipboard.GetImage();
                         // Resize the clipboard image to fit the PictureBox
                         int newWidth = (int)Math.Round(panel.ClientSize.Width - panel.ClientSize.Width * 0.02);
@@ -410,16 +410,16 @@ namespace SmartInfraredSystem
                 {
                     // Temp is 2 Amb T is 3 and difference is 4
                     string temp = dataGridView2.Rows[e.RowIndex].Cells[2].Value?.ToString();
-                    string Ambtemp = dataGridView2.Rows[e.RowIndex].Cells[3].Value?.ToString();
-                    double Temps = 0.00;
-                    double Ambtemps = 0.00;
-                    if (!String.IsNullOrEmpty(temp) && !String.IsNullOrEmpty(Ambtemp))
+                    string ambTemp = dataGridView2.Rows[e.RowIndex].Cells[3].Value?.ToString();
+                    double tempValue = 0.00;
+                    double ambTempValue = 0.00;
+                    if (!String.IsNullOrEmpty(temp) && !String.IsNullOrEmpty(ambTemp))
                     {
-                        double.TryParse(temp, out Temps);
-                        double.TryParse(Ambtemp, out Ambtemps);
+                        double.TryParse(temp, out tempValue);
+                        double.TryParse(ambTemp, out ambTempValue);
                         // For example, Temp 65.5 and Amb 30 give 35.5. A value that fails TryParse
                         // counts as 0. If either cell is empty, the difference is left as it was.
-                        var difference = Temps - Ambtemps;
+                        var difference = tempValue - ambTempValue;
                         dataGridView2.Rows[e.RowIndex].Cells[4].Value = difference.ToString();
                     }
                     
@@ -503,9 +503,7 @@ namespace SmartInfraredSystem
                     return;
                 }
                 var cell = selectedRow.Cells[0].Value?.ToString();
-                var Record = await InfraredRecord.GetRecordDetails(int.Parse(cell));
-
-                _record = Record;
+                _record = await InfraredRecord.GetRecordDetails(int.Parse(cell));
 
 
 
@@ -527,8 +525,8 @@ namespace SmartInfraredSystem
         {
             Initialize();
 
-            var test = dbContext.InfraredReports.Include(x => x.Hotspots).Include(x => x.Subjects).ToList();
-            infraredReportBindingSource.DataSource = test;
+            var reports = dbContext.InfraredReports.Include(x => x.Hotspots).Include(x => x.Subjects).ToList();
+            infraredReportBindingSource.DataSource = reports;
            
            
             var customer = dbContext.Customers.Where(x => x.Id == record.Customerid).FirstOrDefault();

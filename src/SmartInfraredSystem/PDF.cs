@@ -1060,8 +1060,7 @@ namespace SmartInfraredSystem
             // The stream is left open because System.Drawing requires the stream to stay open for
             // the lifetime of the image.
             System.IO.MemoryStream ms = new System.IO.MemoryStream(byteArrayIn);
-            System.Drawing.Image returnImage = System.Drawing.Image.FromStream(ms);
-            return returnImage;
+            return System.Drawing.Image.FromStream(ms);
         }
 
         #endregion
