@@ -268,37 +268,37 @@ namespace SmartInfraredSystem
             cell.HorizontalAlignment = 1;
             cell.Border = 0;
             table.AddCell(cell);
-            bool f = true;
+            bool firstDate = true;
             // Collects the distinct inspection dates of the matching reports in their first-seen
             // order. Before PM reports use BeforeDate, others use AfterDate, and reports without
             // that date are skipped.
-            var dates = _record.Reports.Where(x => x.Type == _type);
-            var dates2 = new List<string>() { };
-            foreach (var x in dates)
+            var reports = _record.Reports.Where(x => x.Type == _type);
+            var dates = new List<string>() { };
+            foreach (var x in reports)
             {
                 if (_type == ReportType.BeforePM)
                 {
                     // Duplicates are compared on the formatted "MMMM dd, yyyy" text, so two times
                     // on the same day count as one date.
-                    if (x.BeforeDate.HasValue && !dates2.Contains((x.BeforeDate?.ToString("MMMM dd, yyyy"))))
-                        dates2.Add((x.BeforeDate?.ToString("MMMM dd, yyyy")));
+                    if (x.BeforeDate.HasValue && !dates.Contains((x.BeforeDate?.ToString("MMMM dd, yyyy"))))
+                        dates.Add((x.BeforeDate?.ToString("MMMM dd, yyyy")));
                 }
                 else
                 {
-                    if (x.AfterDate.HasValue && !dates2.Contains((x.AfterDate?.ToString("MMMM dd, yyyy"))))
-                        dates2.Add((x.AfterDate?.ToString("MMMM dd, yyyy")));
+                    if (x.AfterDate.HasValue && !dates.Contains((x.AfterDate?.ToString("MMMM dd, yyyy"))))
+                        dates.Add((x.AfterDate?.ToString("MMMM dd, yyyy")));
                 }
             }
             // Only the first date gets the "DATE:" prefix. The rest stack right-aligned beneath
             // it. With no dates, no date row is printed.
-            foreach (var date in dates2)
+            foreach (var date in dates)
             {
-                cell = new PdfPCell(new Phrase((f ? "DATE:  " : "") + date, h4));
+                cell = new PdfPCell(new Phrase((firstDate ? "DATE:  " : "") + date, h4));
                 cell.Colspan = 9;
                 cell.HorizontalAlignment = 2;
                 cell.Border = 0;
                 table.AddCell(cell);
-                f = false;
+                firstDate = false;
             }
             document.Add(table);
         }
@@ -314,7 +314,7 @@ namespace SmartInfraredSystem
 
             var pageSize = new iTextSharp.text.Rectangle(612, 936);
 
-            document = new Document(pageSize, 35, 35, 15, (int)50);
+            document = new Document(pageSize, 35, 35, 15, 50);
             // The configured folder, or the relative "pdf" folder, is created when missing.
             if (!Directory.Exists(string.IsNullOrEmpty(Config.PDFFolder) ? "pdf" : Config.PDFFolder))
                 Directory.CreateDirectory(string.IsNullOrEmpty(Config.PDFFolder) ? "pdf" : Config.PDFFolder);
@@ -324,27 +324,27 @@ namespace SmartInfraredSystem
             {
                 document.Open();
 
-                string Template1 = @"Template\1. Thermal Scanning front page.pdf";
+                string frontPageTemplate = @"Template\1. Thermal Scanning front page.pdf";
                 // The front-page template is stamped without a page break (title = true), so
                 // AddTitlePageDetails draws the cover text over it on the same page.
-                AddPdfPage(writer, Template1, document, true);
+                AddPdfPage(writer, frontPageTemplate, document, true);
                 AddTitlePageDetails(document);
                 // The break comes only after the cover details are added, which keeps the template
                 // and the details together on page one.
                 document.NewPage();
 
-                string Template3 = @"Template\2. Table of Contents.pdf";
+                string contentsTemplate = @"Template\2. Table of Contents.pdf";
                 // With title = false, AddPdfPage already calls NewPage after each imported page.
                 // iTextSharp ignores a NewPage on a page with no content, so this extra call does
                 // not insert a blank page.
-                AddPdfPage(writer, Template3, document, false);
+                AddPdfPage(writer, contentsTemplate, document, false);
                 document.NewPage();
 
-                string Template4 = @"Template\3. Thermography; Definitions & Interpretations.pdf";
-                AddPdfPage(writer, Template4, document, false);
+                string definitionsTemplate = @"Template\3. Thermography; Definitions & Interpretations.pdf";
+                AddPdfPage(writer, definitionsTemplate, document, false);
                 document.NewPage();
-                string Template5 = @"Template\4. Thermographic Reports and Interpretation Cover Page.pdf";
-                AddPdfPage(writer, Template5, document, false);
+                string reportsCoverTemplate = @"Template\4. Thermographic Reports and Interpretation Cover Page.pdf";
+                AddPdfPage(writer, reportsCoverTemplate, document, false);
                 document.NewPage();
 
                 //Addn report
@@ -356,8 +356,8 @@ namespace SmartInfraredSystem
                 }
 
 
-                string Template6 = @"Template\5. Summary Cover page.pdf";
-                AddPdfPage(writer, Template6, document, false);
+                string summaryCoverTemplate = @"Template\5. Summary Cover page.pdf";
+                AddPdfPage(writer, summaryCoverTemplate, document, false);
                 document.NewPage();
 
                 //Add Summary
@@ -1441,9 +1441,9 @@ namespace SmartInfraredSystem
             UserRoleDto inspectedBy = null;
             UserRoleDto evaluatedBy = null;
             // Fallback position ids, used when no position with the given name is found.
-            int assistRoleId = 13;
+            int assistRoleId = (int)UserRoles.Inspector;
             int reviewerRoleId = 15;
-            int apporverRoleId = 14;
+            int approverRoleId = (int)UserRoles.Approver;
             // This context is built with the parameterless constructor, unlike the others, which
             // pass Program.ConnectionString.
             using (var context = new melvinordbContext())
@@ -1456,11 +1456,10 @@ namespace SmartInfraredSystem
                 if (reviewer != null)
                     reviewerRoleId = reviewer.PositionId;
 
-                var apporver = context.Positions.Where(x => x.Name.Equals("Certified Thermographer - 1")).FirstOrDefault();
-                if (apporver != null)
-                    apporverRoleId = apporver.PositionId;
+                var approver = context.Positions.Where(x => x.Name.Equals("Certified Thermographer - 1")).FirstOrDefault();
+                if (approver != null)
+                    approverRoleId = approver.PositionId;
             }
-            var firstReport = _record.Reports.FirstOrDefault();
             if (_report?.InspectedBy.HasValue == true)
                 inspectedBy = User.GetUserWithRole(_report.InspectedBy.Value, assistRoleId);
             if (_report?.EvaluationBy.HasValue == true)
@@ -1468,7 +1467,7 @@ namespace SmartInfraredSystem
 
             // The approver is looked up by position alone, so every page shows the same approver
             // whatever the report is.
-            var approvedBy = User.GetUserByRole(apporverRoleId);
+            var approvedBy = User.GetUserByRole(approverRoleId);
 
             PdfPTable datatable = new PdfPTable(1);
             datatable.TotalWidth = 580f;
