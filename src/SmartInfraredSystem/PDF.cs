@@ -153,7 +153,7 @@ namespace SmartInfraredSystem
                         myImage.ScaleToFit(580f, 100f);
                         cell = new PdfPCell();
                         cell.AddElement(myImage);
-                        cell.Border = 0;
+                        cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
                         pdfTable2.AddCell(cell);
                     }
                     document.Add(pdfTable2);
@@ -208,7 +208,7 @@ namespace SmartInfraredSystem
                     cell = new PdfPCell();
                     cell.Padding = 0;
                     cell.AddElement(myFooter);
-                    cell.HorizontalAlignment = 1;
+                    cell.HorizontalAlignment = Element.ALIGN_CENTER;
                     footer.AddCell(cell);
                     // Written at absolute coordinates on the current page rather than added to the
                     // flow. Its top edge sits at the bottom margin, so it is drawn just below the
@@ -246,7 +246,7 @@ namespace SmartInfraredSystem
             // Inserts a dash after the fourth character, so 12345678 prints as 1234-5678. This
             // throws when the reference number has fewer than 4 characters.
             pcell = new PdfPCell(new Phrase(_record.Refno.ToString().Insert(4, "-"), h2));
-            pcell.HorizontalAlignment = 2;
+            pcell.HorizontalAlignment = Element.ALIGN_RIGHT;
             pdfTable.AddCell(pcell);
 
             string label = "Customer Name";
@@ -258,7 +258,7 @@ namespace SmartInfraredSystem
                 pcell = new PdfPCell(new Phrase(label, normal));
                 pdfTable.AddCell(pcell);
                 pcell = new PdfPCell(new Phrase(string.Empty, normal));
-                pcell.Border = 2;
+                pcell.Border = iTextSharp.text.Rectangle.BOTTOM_BORDER;
                 pdfTable.AddCell(pcell);
                 label = "";
                 // Every left-hand line must be paired with exactly one SetRightColumn call,
@@ -273,7 +273,7 @@ namespace SmartInfraredSystem
                     pcell = new PdfPCell(new Phrase(label, normal));
                     pdfTable.AddCell(pcell);
                     pcell = new PdfPCell(new Phrase(clabels[i], normal));
-                    pcell.Border = 2;
+                    pcell.Border = iTextSharp.text.Rectangle.BOTTOM_BORDER;
                     pdfTable.AddCell(pcell);
                     label = "";
                     SetRightColumn(pdfTable, pcell, row++);
@@ -287,7 +287,7 @@ namespace SmartInfraredSystem
                 pcell = new PdfPCell(new Phrase(label, normal));
                 pdfTable.AddCell(pcell);
                 pcell = new PdfPCell(new Phrase(labels[i], normal));
-                pcell.Border = 2;
+                pcell.Border = iTextSharp.text.Rectangle.BOTTOM_BORDER;
                 pdfTable.AddCell(pcell);
                 label = "";
                 SetRightColumn(pdfTable, pcell, row++);
@@ -300,7 +300,7 @@ namespace SmartInfraredSystem
                 pcell = new PdfPCell(new Phrase(label, normal));
                 pdfTable.AddCell(pcell);
                 pcell = new PdfPCell(new Phrase(string.Empty, normal));
-                pcell.Border = 2;
+                pcell.Border = iTextSharp.text.Rectangle.BOTTOM_BORDER;
                 pdfTable.AddCell(pcell);
                 SetRightColumn(pdfTable, pcell, row++);
             }
@@ -311,7 +311,7 @@ namespace SmartInfraredSystem
                     pcell = new PdfPCell(new Phrase(label, normal));
                     pdfTable.AddCell(pcell);
                     pcell = new PdfPCell(new Phrase(alabels[i], normal));
-                    pcell.Border = 2;
+                    pcell.Border = iTextSharp.text.Rectangle.BOTTOM_BORDER;
                     pdfTable.AddCell(pcell);
                     label = "";
                     SetRightColumn(pdfTable, pcell, row++);
@@ -324,7 +324,7 @@ namespace SmartInfraredSystem
                 pcell = new PdfPCell(new Phrase(label, normal));
                 pdfTable.AddCell(pcell);
                 pcell = new PdfPCell(new Phrase(string.Empty, normal));
-                pcell.Border = 2;
+                pcell.Border = iTextSharp.text.Rectangle.BOTTOM_BORDER;
                 pdfTable.AddCell(pcell);
                 label = "";
                 SetRightColumn(pdfTable, pcell, row++);
@@ -336,7 +336,7 @@ namespace SmartInfraredSystem
                     pcell = new PdfPCell(new Phrase(label, normal));
                     pdfTable.AddCell(pcell);
                     pcell = new PdfPCell(new Phrase(labels[i], normal));
-                    pcell.Border = 2;
+                    pcell.Border = iTextSharp.text.Rectangle.BOTTOM_BORDER;
                     pdfTable.AddCell(pcell);
                     label = "";
                     SetRightColumn(pdfTable, pcell, row++);
@@ -350,7 +350,7 @@ namespace SmartInfraredSystem
                 pcell = new PdfPCell(new Phrase(label, normal));
                 pdfTable.AddCell(pcell);
                 pcell = new PdfPCell(new Phrase(string.Empty, normal));
-                pcell.Border = 2;
+                pcell.Border = iTextSharp.text.Rectangle.BOTTOM_BORDER;
                 pdfTable.AddCell(pcell);
                 label = "";
                 SetRightColumn(pdfTable, pcell, row++);
@@ -362,7 +362,7 @@ namespace SmartInfraredSystem
                     pcell = new PdfPCell(new Phrase(label, normal));
                     pdfTable.AddCell(pcell);
                     pcell = new PdfPCell(new Phrase(labels[i], normal));
-                    pcell.Border = 2;
+                    pcell.Border = iTextSharp.text.Rectangle.BOTTOM_BORDER;
                     pdfTable.AddCell(pcell);
                     label = "";
                     SetRightColumn(pdfTable, pcell, row++);
@@ -400,8 +400,8 @@ namespace SmartInfraredSystem
             table.AddCell(cell);
             cell = new PdfPCell(new Phrase(value, normal));
             // Centres the "Inspection Dates" heading and its "Remarks" column.
-            if (label == "Inspection Dates" || value == "Remarks") cell.HorizontalAlignment = 1;
-            if (label == "Reference No."|| label == "Report No.") cell.HorizontalAlignment = 2;
+            if (label == "Inspection Dates" || value == "Remarks") cell.HorizontalAlignment = Element.ALIGN_CENTER;
+            if (label == "Reference No."|| label == "Report No.") cell.HorizontalAlignment = Element.ALIGN_RIGHT;
             table.AddCell(cell);
         }
 
@@ -421,9 +421,9 @@ namespace SmartInfraredSystem
             PdfPCell cell = new PdfPCell(new Phrase("Data", h2));
             cell.Colspan = 8;
             cell.PaddingBottom = 10f;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
-            cell.Border = 0;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             pdfTable.AddCell(cell);
 
             // The first header row spans 3 + 1 + 1 + 1 + 2 = 8 columns, and the second header row
@@ -431,57 +431,57 @@ namespace SmartInfraredSystem
             cell = new PdfPCell(new Phrase("Subjects Measured Temperature", h3));
             cell.Colspan = 3;
             cell.Padding = 10f;
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(cell);
             cell = new PdfPCell(new Phrase("Amb.", h3));
             cell.Padding = 10f;
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(cell);
             cell = new PdfPCell(new Phrase("Δ T", h3));
             cell.Padding = 10f;
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(cell);
             cell = new PdfPCell(new Phrase("E", h3));
             cell.Padding = 10f;
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(cell);
             cell = new PdfPCell();
             cell.Colspan = 2;
             cell.Padding = 10f;
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(cell);
 
             cell = new PdfPCell(new Phrase("Hotspot", h3));
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(cell);
             cell = new PdfPCell(new Phrase("Description", h3));
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(cell);
             cell = new PdfPCell(new Phrase("Temp.°C", h3));
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(cell);
             cell = new PdfPCell(new Phrase("T °C", h3));
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(cell);
             cell = new PdfPCell(new Phrase("Temp Diff", h3));
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(cell);
             cell = new PdfPCell(new Phrase("(Emissivity)", h3));
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(cell);
 
             cell = new PdfPCell(new Phrase("Category of Anomaly", h3));
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
             cell.Colspan = 2;
             pdfTable.AddCell(cell);
@@ -489,23 +489,23 @@ namespace SmartInfraredSystem
             foreach (var hotspot in _report.Hotspots)
             {
                 cell = new PdfPCell(new Phrase(hotspot.Hotspot, h3));
-                cell.HorizontalAlignment = 0;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 pdfTable.AddCell(cell);
                 cell = new PdfPCell(new Phrase(hotspot.Description, h3));
-                cell.HorizontalAlignment = 0;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 pdfTable.AddCell(cell);
                 // A null Temp gives a null phrase text rather than an empty string.
                 cell = new PdfPCell(new Phrase(hotspot.Temp?.ToString(), h3));
-                cell.HorizontalAlignment = 0;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 pdfTable.AddCell(cell);
                 cell = new PdfPCell(new Phrase(hotspot.Amb?.ToString() ?? string.Empty, h3));
-                cell.HorizontalAlignment = 1;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 pdfTable.AddCell(cell);
                 cell = new PdfPCell(new Phrase(hotspot.TempDifference?.ToString() ?? string.Empty, h3));
-                cell.HorizontalAlignment = 1;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 pdfTable.AddCell(cell);
                 cell = new PdfPCell(new Phrase(hotspot.Emissivity?.ToString() ?? string.Empty, h3));
-                cell.HorizontalAlignment = 1;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 pdfTable.AddCell(cell);
 
                 // A new database context is opened for each hotspot to look up its anomaly. A
@@ -514,10 +514,10 @@ namespace SmartInfraredSystem
                 {
                     var anomaly = ctx.InfraredAnomalies.Where(x => x.Id == hotspot.AnomalyId).FirstOrDefault();
                     cell = new PdfPCell(new Phrase(anomaly?.Stage ?? string.Empty, h3));
-                    cell.HorizontalAlignment = 1;
+                    cell.HorizontalAlignment = Element.ALIGN_CENTER;
                     pdfTable.AddCell(cell);
                     cell = new PdfPCell(new Phrase(anomaly?.Label ?? string.Empty, h3));
-                    cell.HorizontalAlignment = 1;
+                    cell.HorizontalAlignment = Element.ALIGN_CENTER;
                     pdfTable.AddCell(cell);
                 }
             }
@@ -536,87 +536,87 @@ namespace SmartInfraredSystem
             pdfTable.SetWidths(widths);
             PdfPCell cell = new PdfPCell(new Phrase("Subject", normal));
             cell.Padding = 10f;
-            cell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(cell);
             cell = new PdfPCell(new Phrase("AT", normal));
             cell.Padding = 10f;
-            cell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(cell);
             cell = new PdfPCell(new Phrase(" ", normal));
             cell.Padding = 10f;
-            cell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(cell);
             cell = new PdfPCell(new Phrase("Type of", normal));
             cell.Padding = 10f;
-            cell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(cell);
             cell = new PdfPCell(new Phrase("Brand", normal));
             cell.Padding = 10f;
-            cell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(cell);
             cell = new PdfPCell(new Phrase(" ", normal));
             cell.Padding = 10f;
-            cell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(cell);
             cell = new PdfPCell(new Phrase("Load Current", normal));
             cell.Colspan = 3;
             cell.Padding = 10f;
-            cell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(cell);
             cell = new PdfPCell(new Phrase(" ", normal));
             cell.Padding = 10f;
-            cell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(cell);
             cell = new PdfPCell(new Phrase("Description", normal));
-            cell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(cell);
             cell = new PdfPCell(new Phrase("Rating", normal));
-            cell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(cell);
             cell = new PdfPCell(new Phrase("Pole", normal));
-            cell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(cell);
             cell = new PdfPCell(new Phrase("Breaker", normal));
-            cell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(cell);
             cell = new PdfPCell(new Phrase("Catalog No.", normal));
-            cell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(cell);
             cell = new PdfPCell(new Phrase("Size of Wire", normal));
-            cell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(cell);
 
             cell = new PdfPCell(new Phrase("ØA", normal));
-            cell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(cell);
 
             cell = new PdfPCell(new Phrase("ØB", normal));
-            cell.Border = 2;
-            cell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+            cell.Border = iTextSharp.text.Rectangle.BOTTOM_BORDER;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(cell);
 
             cell = new PdfPCell(new Phrase("ØC", normal));
-            cell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(cell);
             cell = new PdfPCell(new Phrase("Remarks", normal));
-            cell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(cell);
 
@@ -625,35 +625,35 @@ namespace SmartInfraredSystem
                 // The data cells follow the second header row in order: description, rating, pole,
                 // breaker type, brand, wire size, the three phase loads and remarks.
                 cell = new PdfPCell(new Phrase(subject.Description, normal));
-                cell.HorizontalAlignment = 0;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 pdfTable.AddCell(cell);
                 cell = new PdfPCell(new Phrase(subject.Rating?.ToString() ?? string.Empty, normal));
-                cell.HorizontalAlignment = 1;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 pdfTable.AddCell(cell);
                 cell = new PdfPCell(new Phrase(subject.Pole?.ToString() ?? string.Empty, normal));
-                cell.HorizontalAlignment = 1;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 pdfTable.AddCell(cell);
                 cell = new PdfPCell(new Phrase(subject.BreakerType, normal));
-                cell.HorizontalAlignment = 1;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 pdfTable.AddCell(cell);
                 cell = new PdfPCell(new Phrase(subject.Brand, normal));
-                cell.HorizontalAlignment = 1;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 pdfTable.AddCell(cell);
                 cell = new PdfPCell(new Phrase(subject.WireSize, normal));
-                cell.HorizontalAlignment = 1;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 pdfTable.AddCell(cell);
                 cell = new PdfPCell(new Phrase(subject.LoadA?.ToString() ?? string.Empty, normal));
-                cell.HorizontalAlignment = 1;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 pdfTable.AddCell(cell);
                 cell = new PdfPCell(new Phrase(subject.LoadB?.ToString() ?? string.Empty, normal));
-                cell.Border = 2;
-                cell.HorizontalAlignment = 1;
+                cell.Border = iTextSharp.text.Rectangle.BOTTOM_BORDER;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 pdfTable.AddCell(cell);
                 cell = new PdfPCell(new Phrase(subject.LoadC?.ToString() ?? string.Empty, normal));
-                cell.HorizontalAlignment = 1;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 pdfTable.AddCell(cell);
                 cell = new PdfPCell(new Phrase(subject.Remarks, normal));
-                cell.HorizontalAlignment = 0;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 pdfTable.AddCell(cell);
             }
 
@@ -669,9 +669,9 @@ namespace SmartInfraredSystem
             pdfTable.SetWidths(widths);
             PdfPCell cell = new PdfPCell(new Phrase("Evaluation", h2));
             cell.PaddingBottom = 10f;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
-            cell.Border = 0;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             pdfTable.AddCell(cell);
 
             cell = new PdfPCell();
@@ -690,9 +690,8 @@ namespace SmartInfraredSystem
             foreach (string line in lines)
             {
                 PdfPCell c = new PdfPCell();
-                // Border value 2 is the bottom border in iTextSharp, which draws a ruled line
-                // under each text line.
-                c.Border = 2;
+                // The bottom border draws a ruled line under each text line.
+                c.Border = iTextSharp.text.Rectangle.BOTTOM_BORDER;
                 var paragraph = new Paragraph(line, normal);
                 c.AddElement(paragraph);
 
@@ -759,9 +758,9 @@ namespace SmartInfraredSystem
             pdfTable.SetWidths(widths);
             PdfPCell cell = new PdfPCell(new Phrase("Recommendation", h2));
             cell.PaddingBottom = 10f;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
-            cell.Border = 0;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             pdfTable.AddCell(cell);
 
             cell = new PdfPCell();
@@ -778,7 +777,7 @@ namespace SmartInfraredSystem
             foreach (string line in lines)
             {
                 PdfPCell c = new PdfPCell();
-                c.Border = 2;
+                c.Border = iTextSharp.text.Rectangle.BOTTOM_BORDER;
                 var paragraph = new Paragraph(line, normal);
                 c.AddElement(paragraph);
 
@@ -800,33 +799,33 @@ namespace SmartInfraredSystem
             pdfTable.SetWidths(widths);
             PdfPCell cell = new PdfPCell(new Phrase("Corrective Action Taken", h2));
             cell.PaddingTop = 10f;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
-            cell.Border = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             pdfTable.AddCell(cell);
             cell = new PdfPCell(new Phrase("Date", h2));
             cell.Padding = 10f;
-            cell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
-            cell.Border = 0;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             pdfTable.AddCell(cell);
             cell = new PdfPCell(new Phrase("Done by", h2));
             cell.Padding = 10f;
-            cell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
-            cell.Border = 0;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             pdfTable.AddCell(cell);
             cell = new PdfPCell(new Phrase(_report.ActionTaken, normal));
             cell.Padding = 10f;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(cell);
             // The date prints in the current culture's default DateTime format.
             cell = new PdfPCell(new Phrase(_report.CorrectionDate.ToString(), normal));
             cell.Padding = 10f;
-            cell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(cell);
             cell = new PdfPCell(new Phrase(_report.CorrectionBy ?? string.Empty, normal));
             cell.Padding = 10f;
-            cell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.VerticalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(cell);
 
@@ -852,59 +851,59 @@ namespace SmartInfraredSystem
             table.SetWidths(widths);
             cell = new PdfPCell(new Phrase("Inspected/Evaluated by:", bold));
             cell.PaddingTop = 10f;
-            cell.HorizontalAlignment = 1;
-            cell.Border = 0;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             table.AddCell(cell);
             cell = new PdfPCell(new Phrase("Reviewed by: ", bold));
             cell.PaddingTop = 10f;
-            cell.HorizontalAlignment = 1;
-            cell.Border = 0;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             table.AddCell(cell);
             cell = new PdfPCell(new Phrase("Approved by: ", bold));
             cell.Padding = 10f;
-            cell.HorizontalAlignment = 1;
-            cell.Border = 0;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             table.AddCell(cell);
             cell = new PdfPCell(new Phrase("Customer Representative:", bold));
             cell.Padding = 10f;
-            cell.HorizontalAlignment = 1;
-            cell.Border = 0;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             table.AddCell(cell);
 
             // The reviewer column repeats the inspector's name and role.
             cell = new PdfPCell(new Phrase(inspectedBy.User.Fullname.ToUpper() ?? "", bold));
-            cell.HorizontalAlignment = 1;
-            cell.Border = 0;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             table.AddCell(cell);
            cell = new PdfPCell(new Phrase(inspectedBy.User.Fullname.ToUpper() ?? "", bold));
-            cell.HorizontalAlignment = 1;
-            cell.Border = 0;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             table.AddCell(cell);
             cell = new PdfPCell(new Phrase(approvedBy.User.Fullname.ToUpper(), bold));
-            cell.HorizontalAlignment = 1;
-            cell.Border = 0;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             table.AddCell(cell);
             cell = new PdfPCell(new Phrase(_report.WitnessedBy?.ToUpper() ?? string.Empty, normal));
-            cell.HorizontalAlignment = 1;
-            cell.Border = 0;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             table.AddCell(cell);
 
             // The role cell takes the first role; with an empty roles list, First() throws.
             cell = new PdfPCell(new Phrase(inspectedBy.Roles?.First().Name, normal));
-            cell.HorizontalAlignment = 1;
-            cell.Border = 0;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             table.AddCell(cell);
             cell = new PdfPCell(new Phrase(inspectedBy.Roles?.First().Name, normal));
-            cell.HorizontalAlignment = 1;
-            cell.Border = 0;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             table.AddCell(cell);
             cell = new PdfPCell(new Phrase(approvedBy.Roles?.First().Name, normal));
-            cell.HorizontalAlignment = 1;
-            cell.Border = 0;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             table.AddCell(cell);
             cell = new PdfPCell(new Phrase("", normal)); //This is for display of position
-            cell.HorizontalAlignment = 1;
-            cell.Border = 0;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             table.AddCell(cell);
 
             container.AddElement(table);
@@ -938,7 +937,7 @@ namespace SmartInfraredSystem
             pdfTable.AddCell(pcell);
 
             pcell = new PdfPCell();
-            pcell.Border = 0;
+            pcell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             pdfTable.AddCell(pcell);
 
             pcell = new PdfPCell();
@@ -950,15 +949,15 @@ namespace SmartInfraredSystem
             pdfTable.AddCell(pcell);
 
             pcell = new PdfPCell(new Phrase("Thermograph", h2));
-            pcell.HorizontalAlignment = 1;
+            pcell.HorizontalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(pcell);
 
             pcell = new PdfPCell();
-            pcell.Border = 0;
+            pcell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             pdfTable.AddCell(pcell);
 
             pcell = new PdfPCell(new Phrase("Reference", h2));
-            pcell.HorizontalAlignment = 1;
+            pcell.HorizontalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(pcell);
 
             return pdfTable;
@@ -979,34 +978,34 @@ namespace SmartInfraredSystem
 
             PdfPCell pcell = new PdfPCell(new Phrase(" ", h2));
             pcell.Colspan = 3;
-            pcell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            pcell.HorizontalAlignment = Element.ALIGN_LEFT;
             pdfTable.AddCell(pcell);
 
             PdfContentByte cb = writer.DirectContent;
 
             pcell = new PdfPCell(new Phrase("Conforme:", h2));
-            pcell.HorizontalAlignment = 0;
+            pcell.HorizontalAlignment = Element.ALIGN_LEFT;
             pdfTable.AddCell(pcell);
 
             pcell = new PdfPCell(new Phrase(" ", h2));
-            pcell.Border = 2;
-            pcell.HorizontalAlignment = 0;
+            pcell.Border = iTextSharp.text.Rectangle.BOTTOM_BORDER;
+            pcell.HorizontalAlignment = Element.ALIGN_LEFT;
             pdfTable.AddCell(pcell);
 
             pcell = new PdfPCell(new Phrase(" ", h2));
-            pcell.HorizontalAlignment = 0;
+            pcell.HorizontalAlignment = Element.ALIGN_LEFT;
             pdfTable.AddCell(pcell);
 
             pcell = new PdfPCell(new Phrase("", h2));
-            pcell.HorizontalAlignment = 0;
+            pcell.HorizontalAlignment = Element.ALIGN_LEFT;
             pdfTable.AddCell(pcell);
 
             pcell = new PdfPCell(new Phrase("Authorized Company Representative", h2));
-            pcell.HorizontalAlignment = 1;
+            pcell.HorizontalAlignment = Element.ALIGN_CENTER;
             pdfTable.AddCell(pcell);
 
             pcell = new PdfPCell(new Phrase("", h2));
-            pcell.HorizontalAlignment = 0;
+            pcell.HorizontalAlignment = Element.ALIGN_LEFT;
             pdfTable.AddCell(pcell);
 
             return pdfTable;

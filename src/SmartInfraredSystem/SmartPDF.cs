@@ -210,63 +210,63 @@ namespace SmartInfraredSystem
             // This fixed height sets the vertical start of the cover text. Changing it moves all
             // the details up or down over the template.
             cell.FixedHeight = 500;
-            cell.HorizontalAlignment = 0;
-            cell.Border = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             table.AddCell(cell);
 
             cell = new PdfPCell(new Phrase("", h2));
             cell.PaddingTop = 10;
             cell.Colspan = 4;
-            cell.HorizontalAlignment = 0;
-            cell.Border = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             table.AddCell(cell);
 
             var h1 = new iTextSharp.text.Font(f_cb, 20, iTextSharp.text.Font.ITALIC);
             cell = new PdfPCell(new Phrase("FOR", h1));
             cell.Colspan = 5;
-            cell.HorizontalAlignment = 1;
-            cell.Border = 0;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             table.AddCell(cell);
 
             cell = new PdfPCell(new Phrase(" ", h2));
             cell.Colspan = 9;
-            cell.HorizontalAlignment = 0;
-            cell.Border = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             table.AddCell(cell);
             cell = new PdfPCell(new Phrase(" ", h2));
             cell.Colspan = 4;
-            cell.HorizontalAlignment = 0;
-            cell.Border = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             table.AddCell(cell);
             var titleFont = new iTextSharp.text.Font(f_cb, 14, iTextSharp.text.Font.ITALIC);
             // typeTitle has keys only for BeforePM and AfterPM. Any other ReportType shows its own
             // name in capitals.
             cell = new PdfPCell(new Phrase(typeTitle.TryGetValue(_type.ToString(), out var title) ? title : _type.ToString().ToUpper(), titleFont));
             cell.Colspan = 5;
-            cell.HorizontalAlignment = 1;
-            cell.Border = 0;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             table.AddCell(cell);
             cell = new PdfPCell(new Phrase("", h2));
             cell.Colspan = 4;
-            cell.HorizontalAlignment = 0;
-            cell.Border = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             table.AddCell(cell);
             var h3 = new iTextSharp.text.Font(f_cb, 18, iTextSharp.text.Font.ITALIC, iTextSharp.text.BaseColor.RED);
             cell = new PdfPCell(new Phrase(_record.Customer?.Name ?? " ", h3));
             cell.Colspan = 5;
-            cell.HorizontalAlignment = 1;
-            cell.Border = 0;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             table.AddCell(cell);
             cell = new PdfPCell(new Phrase("", h2));
             cell.Colspan = 4;
-            cell.HorizontalAlignment = 0;
-            cell.Border = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             table.AddCell(cell);
             var h4 = new iTextSharp.text.Font(f_cn, 12, iTextSharp.text.Font.ITALIC);
             cell = new PdfPCell(new Phrase(_record.Customer?.Address ?? " ", h4));
             cell.Colspan = 5;
-            cell.HorizontalAlignment = 1;
-            cell.Border = 0;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             table.AddCell(cell);
             bool firstDate = true;
             // Collects the distinct inspection dates of the matching reports in their first-seen
@@ -295,8 +295,8 @@ namespace SmartInfraredSystem
             {
                 cell = new PdfPCell(new Phrase((firstDate ? "DATE:  " : "") + date, h4));
                 cell.Colspan = 9;
-                cell.HorizontalAlignment = 2;
-                cell.Border = 0;
+                cell.HorizontalAlignment = Element.ALIGN_RIGHT;
+                cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
                 table.AddCell(cell);
                 firstDate = false;
             }
@@ -415,20 +415,20 @@ namespace SmartInfraredSystem
             cell = new PdfPCell();
             cell.Colspan = columnCount;
             cell.AddElement(image);
-            cell.Border = 0;
-            cell.HorizontalAlignment = 1;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             datatable.AddCell(cell);
 
             cell = new PdfPCell(new Phrase("TEMPERATURE RISE CATEGORY CLASSIFICATION / RECOMMENDED ACTION", small_bold));
-            cell.Border = 0;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             cell.Colspan = columnCount;
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             datatable.AddCell(cell);
 
             cell = new PdfPCell(new Phrase("( Temperature Difference Between Equipment and Ambient Temperature )", small));
-            cell.Border = 0;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             cell.Colspan = columnCount;
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             datatable.AddCell(cell);
 
             // Each legend row must fill columnCount cells: blank + description + stage + label =
@@ -436,18 +436,18 @@ namespace SmartInfraredSystem
             foreach (var item in _dbContext.InfraredAnomalies.ToList())
             {
                 cell = new PdfPCell(new Phrase(" ", small));
-                cell.Border = 0;
-                cell.HorizontalAlignment = 1;
+                cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 datatable.AddCell(cell);
 
                 cell = new PdfPCell(new Phrase(item.Description, small));
-                cell.Border = 0;
-                cell.HorizontalAlignment = 1;
+                cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 datatable.AddCell(cell);
 
                 cell = new PdfPCell(new Phrase(item.Stage, small));
-                cell.Border = 0;
-                cell.HorizontalAlignment = 1;
+                cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 datatable.AddCell(cell);
 
                 BaseColor bgColor;
@@ -475,16 +475,16 @@ namespace SmartInfraredSystem
                 // A null Label throws on ToUpper.
                 cell = new PdfPCell(new Phrase(item.Label.ToUpper(), small));
                 cell.BackgroundColor = bgColor;
-                cell.Border = 0;
-                cell.HorizontalAlignment = 1;
+                cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 datatable.AddCell(cell);
 
                 cell = new PdfPCell(new Phrase(item.Definition, small));
                 // This span has to change in step with columnCount, or rows wrap into the next
                 // line.
                 cell.Colspan = _type == ReportType.AfterPM ? 4 : 3;
-                cell.Border = 0;
-                cell.HorizontalAlignment = 1;
+                cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 datatable.AddCell(cell);
             }
 
@@ -497,39 +497,39 @@ namespace SmartInfraredSystem
 
 
             cell = new PdfPCell(new Phrase(" ", small_bold));
-            cell.Border = 0;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             cell.Colspan = columnCount;
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             datatable.AddCell(cell);
 
             cell = new PdfPCell(new Phrase("List of Inspected Equipments", small));
-            cell.Border = 0;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             cell.Colspan = columnCount;
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             datatable.AddCell(cell);
 
             cell = new PdfPCell(new Phrase("Report No.", small));
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.BackgroundColor = BaseColor.LIGHT_GRAY;
             datatable.AddCell(cell);
 
             cell = new PdfPCell(new Phrase("Location", small));
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.BackgroundColor = BaseColor.LIGHT_GRAY;
             datatable.AddCell(cell);
 
             cell = new PdfPCell(new Phrase("Equipment ID", small));
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.BackgroundColor = BaseColor.LIGHT_GRAY;
             datatable.AddCell(cell);
 
             cell = new PdfPCell(new Phrase("Component", small));
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.BackgroundColor = BaseColor.LIGHT_GRAY;
             datatable.AddCell(cell);
 
             cell = new PdfPCell(new Phrase("Evaluation", small));
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.BackgroundColor = BaseColor.LIGHT_GRAY;
             datatable.AddCell(cell);
 
@@ -538,18 +538,18 @@ namespace SmartInfraredSystem
             if (_type == ReportType.AfterPM)
             {
                 cell = new PdfPCell(new Phrase("Corrective Action Taken", small));
-                cell.HorizontalAlignment = 1;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 cell.BackgroundColor = BaseColor.LIGHT_GRAY;
                 datatable.AddCell(cell);
             }
 
             cell = new PdfPCell(new Phrase("Recommendation", small));
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.BackgroundColor = BaseColor.LIGHT_GRAY;
             datatable.AddCell(cell);
 
             cell = new PdfPCell(new Phrase("Category of Anomaly", small));
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.BackgroundColor = BaseColor.LIGHT_GRAY;
             datatable.AddCell(cell);
 
@@ -559,41 +559,41 @@ namespace SmartInfraredSystem
             foreach (var summary in summaries.Where(x => x.FromReport && x.Type == _type).OrderBy(x => x.ReportId).ToList())
             {
                 cell = new PdfPCell(new Phrase(summary.ReportNo.ToString(), small));
-                cell.HorizontalAlignment = 1;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 datatable.AddCell(cell);
 
                 // location
                 cell = new PdfPCell(new Phrase(summary.Location, small));
-                cell.HorizontalAlignment = 1;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 datatable.AddCell(cell);
 
                 // equipment id
                 cell = new PdfPCell(new Phrase(summary.EquipmentId, small));
-                cell.HorizontalAlignment = 1;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 datatable.AddCell(cell);
 
                 // component
                 cell = new PdfPCell(new Phrase(summary.Component, small));
-                cell.HorizontalAlignment = 1;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 datatable.AddCell(cell);
 
 
                 //condition
                 cell = new PdfPCell(new Phrase(summary.Condition, small));
-                cell.HorizontalAlignment = 1;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 datatable.AddCell(cell);
 
                 //action
                 if (_type == ReportType.AfterPM)
                 {
                     cell = new PdfPCell(new Phrase(summary.CorrectiveActionsTaken, small));
-                    cell.HorizontalAlignment = 1;
+                    cell.HorizontalAlignment = Element.ALIGN_CENTER;
                     datatable.AddCell(cell);
                 }
 
                 //rec
                 cell = new PdfPCell(new Phrase(summary.Recommendation, small));
-                cell.HorizontalAlignment = 1;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 datatable.AddCell(cell);
                 //anomaly
                 var innercell = new PdfPCell();
@@ -613,63 +613,63 @@ namespace SmartInfraredSystem
                     // Label stops the summary. Only the four upper-case labels get a colour;
                     // anything else is white.
                     innerCell.BackgroundColor = BGColor.ContainsKey(item?.Anomaly?.Label) ? BGColor[item.Anomaly?.Label] : BaseColor.WHITE;
-                    innerCell.HorizontalAlignment = 1;
+                    innerCell.HorizontalAlignment = Element.ALIGN_CENTER;
                     // The value 5 is Element.ALIGN_MIDDLE in iTextSharp.
-                    innerCell.VerticalAlignment = 5;
-                    innerCell.HorizontalAlignment = 1;
+                    innerCell.VerticalAlignment = Element.ALIGN_MIDDLE;
+                    innerCell.HorizontalAlignment = Element.ALIGN_CENTER;
                     innerTable.AddCell(innerCell);
                 }
                 cell = new PdfPCell(innerTable);
-                cell.HorizontalAlignment = 1;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 datatable.AddCell(cell);
             }
 
             cell = new PdfPCell(new Phrase(" ", small_bold));
-            cell.Border = 0;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             cell.Colspan = columnCount;
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             datatable.AddCell(cell);
 
             cell = new PdfPCell(new Phrase("Report No.", small));
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.BackgroundColor = BaseColor.LIGHT_GRAY;
             datatable.AddCell(cell);
 
             cell = new PdfPCell(new Phrase("Location", small));
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.BackgroundColor = BaseColor.LIGHT_GRAY;
             datatable.AddCell(cell);
 
             cell = new PdfPCell(new Phrase("Equipment ID", small));
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.BackgroundColor = BaseColor.LIGHT_GRAY;
             datatable.AddCell(cell);
 
             cell = new PdfPCell(new Phrase("Component", small));
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.BackgroundColor = BaseColor.LIGHT_GRAY;
             datatable.AddCell(cell);
 
             cell = new PdfPCell(new Phrase("Evaluation", small));
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.BackgroundColor = BaseColor.LIGHT_GRAY;
             datatable.AddCell(cell);
 
             if (_type == ReportType.AfterPM)
             {
                 cell = new PdfPCell(new Phrase("Corrective Action Taken", small));
-                cell.HorizontalAlignment = 1;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 cell.BackgroundColor = BaseColor.LIGHT_GRAY;
                 datatable.AddCell(cell);
             }
 
             cell = new PdfPCell(new Phrase("Recommendation", small));
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.BackgroundColor = BaseColor.LIGHT_GRAY;
             datatable.AddCell(cell);
 
             cell = new PdfPCell(new Phrase("Anomaly (Level)", small));
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             cell.BackgroundColor = BaseColor.LIGHT_GRAY;
             datatable.AddCell(cell);
 
@@ -678,41 +678,41 @@ namespace SmartInfraredSystem
             foreach (var summary in summaries.Where(x => !x.FromReport && x.Type == _type).ToList())
             {
                 cell = new PdfPCell(new Phrase(summary.ReportNo.ToString(), small));
-                cell.HorizontalAlignment = 1;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 datatable.AddCell(cell);
 
                 // location
                 cell = new PdfPCell(new Phrase(summary.Location, small));
-                cell.HorizontalAlignment = 1;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 datatable.AddCell(cell);
 
                 // equipment id
                 cell = new PdfPCell(new Phrase(summary.EquipmentId, small));
-                cell.HorizontalAlignment = 1;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 datatable.AddCell(cell);
 
                 // component
                 cell = new PdfPCell(new Phrase(summary.Component, small));
-                cell.HorizontalAlignment = 1;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 datatable.AddCell(cell);
 
 
                 //condition
                 cell = new PdfPCell(new Phrase(summary.Condition, small));
-                cell.HorizontalAlignment = 1;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 datatable.AddCell(cell);
 
                 //action
                 if (_type == ReportType.AfterPM)
                 {
                     cell = new PdfPCell(new Phrase(summary.CorrectiveActionsTaken, small));
-                    cell.HorizontalAlignment = 1;
+                    cell.HorizontalAlignment = Element.ALIGN_CENTER;
                     datatable.AddCell(cell);
                 }
 
                 //rec
                 cell = new PdfPCell(new Phrase(summary.Recommendation, small));
-                cell.HorizontalAlignment = 1;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 datatable.AddCell(cell);
                 //anomaly
 
@@ -740,7 +740,7 @@ namespace SmartInfraredSystem
                 var f_font = this.small;
                 cell = new PdfPCell(new Phrase(summary?.Anomaly?.Label?.ToUpper(), f_font));
                 cell.BackgroundColor = bgColor;
-                cell.HorizontalAlignment = 1;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 datatable.AddCell(cell);
             }
             // The summary table is added before the signatories and footer, which are drawn at
@@ -762,7 +762,7 @@ namespace SmartInfraredSystem
             cell = new PdfPCell();
             cell.Padding = 0;
             cell.AddElement(footer);
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             footerTable.AddCell(cell);
 
             // Written at document.Bottom, which is the 50-point bottom margin. The image hangs
@@ -791,7 +791,7 @@ namespace SmartInfraredSystem
                 image.ScaleToFit(580f, 100f);
                 cell = new PdfPCell();
                 cell.AddElement(image);
-                cell.Border = 0;
+                cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
                 headerTable.AddCell(cell);
             }
             document.Add(headerTable);
@@ -847,7 +847,7 @@ namespace SmartInfraredSystem
             cell = new PdfPCell();
             cell.Padding = 0;
             cell.AddElement(footer);
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             footerTable.AddCell(cell);
 
             footerTable.WriteSelectedRows(0, -1, 15, document.Bottom, writer.DirectContent);
@@ -874,7 +874,7 @@ namespace SmartInfraredSystem
                 image.ScaleToFit(540f, 100f);
                 cell = new PdfPCell();
                 cell.AddElement(image);
-                cell.Border = 0;
+                cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
                 headerTable.AddCell(cell);
             }
             document.Add(headerTable);
@@ -932,7 +932,7 @@ namespace SmartInfraredSystem
             cell = new PdfPCell();
             cell.Padding = 0;
             cell.AddElement(footer);
-            cell.HorizontalAlignment = 1;
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             footerTable.AddCell(cell);
 
             footerTable.WriteSelectedRows(0, -1, 15, document.Bottom, writer.DirectContent);
@@ -1087,7 +1087,7 @@ namespace SmartInfraredSystem
             // The box title spans all 8 columns, so it takes its own row.
             var typeRec = AddToBox(new Phrase("Data", h2_red), Element.ALIGN_LEFT);
             var typeREcCell = CreateCell(typeRec, colspan: 8);
-            typeREcCell.Border = 0;
+            typeREcCell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             typeREcCell.PaddingBottom = 5;
             datatable.AddCell(typeREcCell);
 
@@ -1117,24 +1117,24 @@ namespace SmartInfraredSystem
             foreach (var hotspot in _report.Hotspots)
             {
                 var cell = new PdfPCell(new Phrase(hotspot.Hotspot, content));
-                cell.HorizontalAlignment = 1;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 datatable.AddCell(cell);
                 cell = new PdfPCell(new Phrase(hotspot.Description, content));
-                cell.HorizontalAlignment = 1;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 datatable.AddCell(cell);
                 // The temperature fields print with a "°C" suffix only when they have a value. A
                 // null value gives an empty cell rather than a bare unit.
                 cell = new PdfPCell(new Phrase(!string.IsNullOrEmpty(hotspot.Temp?.ToString()) ? hotspot.Temp + "°C" : string.Empty, content));
-                cell.HorizontalAlignment = 1;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 datatable.AddCell(cell);
                 cell = new PdfPCell(new Phrase(!string.IsNullOrEmpty(hotspot.Amb?.ToString()) ? hotspot.Amb + "°C" : string.Empty, content));
-                cell.HorizontalAlignment = 1;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 datatable.AddCell(cell);
                 cell = new PdfPCell(new Phrase(!string.IsNullOrEmpty(hotspot.TempDifference?.ToString()) ? hotspot.TempDifference + "°C" : string.Empty, content));
-                cell.HorizontalAlignment = 1;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 datatable.AddCell(cell);
                 cell = new PdfPCell(new Phrase(hotspot.Emissivity?.ToString() ?? string.Empty, content));
-                cell.HorizontalAlignment = 1;
+                cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 datatable.AddCell(cell);
 
                 // Opens a new context per hotspot to look up its anomaly. The cost grows with the
@@ -1144,25 +1144,25 @@ namespace SmartInfraredSystem
                 if (anomaly != null)
                 {
                     cell = new PdfPCell(new Phrase(anomaly?.Stage ?? string.Empty, content));
-                    cell.HorizontalAlignment = 1;
+                    cell.HorizontalAlignment = Element.ALIGN_CENTER;
                     datatable.AddCell(cell);
 
                     cell = new PdfPCell(new Phrase(anomaly?.Label ?? string.Empty, content));
                     // A label outside the four BGColor keys, including one in a different case,
                     // gets a white background.
                     cell.BackgroundColor = BGColor.ContainsKey(anomaly?.Label) ? BGColor[anomaly?.Label] : BaseColor.WHITE;
-                    cell.HorizontalAlignment = 1;
+                    cell.HorizontalAlignment = Element.ALIGN_CENTER;
                     datatable.AddCell(cell);
                 }
                 else
                 {
                     cell = new PdfPCell(new Phrase(string.Empty, content));
-                    cell.HorizontalAlignment = 1;
+                    cell.HorizontalAlignment = Element.ALIGN_CENTER;
                     datatable.AddCell(cell);
 
                     cell = new PdfPCell(new Phrase(string.Empty, content));
                     cell.BackgroundColor = BaseColor.WHITE;
-                    cell.HorizontalAlignment = 1;
+                    cell.HorizontalAlignment = Element.ALIGN_CENTER;
                     datatable.AddCell(cell);
                 }
 
@@ -1260,9 +1260,8 @@ namespace SmartInfraredSystem
                 cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 datatable.AddCell(cell);
                 cell = new PdfPCell(new Phrase(subj.LoadB?.ToString() ?? string.Empty, normal));
-                // Border value 2 is Rectangle.BOTTOM_BORDER, so the phase-B load cell has only a
-                // bottom border.
-                cell.Border = 2;
+                // The phase-B load cell has only a bottom border.
+                cell.Border = iTextSharp.text.Rectangle.BOTTOM_BORDER;
                 cell.HorizontalAlignment = Element.ALIGN_CENTER;
                 datatable.AddCell(cell);
                 cell = new PdfPCell(new Phrase(subj.LoadC?.ToString() ?? string.Empty, normal));
@@ -1284,7 +1283,7 @@ namespace SmartInfraredSystem
             datatable.SetWidths(relativeWidths);
 
             var typeRec = AddToBox(new Phrase("Evaluation", h2_red), Element.ALIGN_LEFT);
-            var typeREcCell = new PdfPCell(typeRec) { Border = 0, PaddingBottom = 5 };
+            var typeREcCell = new PdfPCell(typeRec) { Border = iTextSharp.text.Rectangle.NO_BORDER, PaddingBottom = 5 };
             datatable.AddCell(typeREcCell);
 
             typeREcCell = new PdfPCell();
@@ -1350,7 +1349,7 @@ namespace SmartInfraredSystem
             datatable.WidthPercentage = 100;
             datatable.SetWidths(relativeWidths);
             var typeRec = AddToBox(new Phrase("Recommendation", h2_red), Element.ALIGN_LEFT);
-            var typeREcCell = new PdfPCell(typeRec) { Border = 0, PaddingBottom = 5 };
+            var typeREcCell = new PdfPCell(typeRec) { Border = iTextSharp.text.Rectangle.NO_BORDER, PaddingBottom = 5 };
 
             datatable.AddCell(typeREcCell);
 
@@ -1373,17 +1372,17 @@ namespace SmartInfraredSystem
             // Three columns: action text (380), date (100) and done-by (100). The heading row adds
             // one boxed title per column.
             var typeRec = AddToBox(new Phrase("Corrective Action Taken", h2_red), Element.ALIGN_LEFT);
-            var typeREcCell = new PdfPCell(typeRec) { Border = 0, PaddingBottom = 5 };
+            var typeREcCell = new PdfPCell(typeRec) { Border = iTextSharp.text.Rectangle.NO_BORDER, PaddingBottom = 5 };
 
             datatable.AddCell(typeREcCell);
 
             var typeRec2 = AddToBox(new Phrase("Date", h2_red), Element.ALIGN_CENTER);
-            var typeREcCell2 = new PdfPCell(typeRec2) { Border = 0, PaddingBottom = 5 };
+            var typeREcCell2 = new PdfPCell(typeRec2) { Border = iTextSharp.text.Rectangle.NO_BORDER, PaddingBottom = 5 };
 
             datatable.AddCell(typeREcCell2);
 
             typeRec2 = AddToBox(new Phrase("Done by", h2_red), Element.ALIGN_CENTER);
-            typeREcCell2 = new PdfPCell(typeRec2) { Border = 0, PaddingBottom = 5 };
+            typeREcCell2 = new PdfPCell(typeRec2) { Border = iTextSharp.text.Rectangle.NO_BORDER, PaddingBottom = 5 };
             datatable.AddCell(typeREcCell2);
 
             typeREcCell = new PdfPCell();
@@ -1485,70 +1484,70 @@ namespace SmartInfraredSystem
             var typeREcCell = new PdfPCell(new Phrase("Inspected/Evaluated by:", bold));
             typeREcCell.PaddingTop = 10;
             typeREcCell.HorizontalAlignment = Element.ALIGN_CENTER;
-            typeREcCell.Border = 0;
+            typeREcCell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             innertable.AddCell(typeREcCell);
 
             typeREcCell = new PdfPCell(new Phrase("Reviewed by: ", bold));
             typeREcCell.PaddingTop = 10;
             typeREcCell.HorizontalAlignment = Element.ALIGN_CENTER;
-            typeREcCell.Border = 0;
+            typeREcCell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             innertable.AddCell(typeREcCell);
 
             typeREcCell = new PdfPCell(new Phrase("Approved by: ", bold));
             typeREcCell.Padding = 10;
             typeREcCell.HorizontalAlignment = Element.ALIGN_CENTER;
-            typeREcCell.Border = 0;
+            typeREcCell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             innertable.AddCell(typeREcCell);
 
             typeREcCell = new PdfPCell(new Phrase("Customer Representative:", bold));
             typeREcCell.Padding = 10;
             typeREcCell.HorizontalAlignment = Element.ALIGN_CENTER;
-            typeREcCell.Border = 0;
+            typeREcCell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             innertable.AddCell(typeREcCell);
 
             // If the user record exists but Fullname is null, ToUpper throws. The "?." only guards
             // a missing signatory.
             typeREcCell = new PdfPCell(new Phrase(inspectedBy?.User.Fullname.ToUpper() ?? "", bold));
             typeREcCell.HorizontalAlignment = Element.ALIGN_CENTER;
-            typeREcCell.Border = 0;
+            typeREcCell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             innertable.AddCell(typeREcCell);
 
             typeREcCell = new PdfPCell(new Phrase(evaluatedBy?.User.Fullname.ToUpper() ?? "", bold));
             typeREcCell.HorizontalAlignment = Element.ALIGN_CENTER;
-            typeREcCell.Border = 0;
+            typeREcCell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             innertable.AddCell(typeREcCell);
 
             typeREcCell = new PdfPCell(new Phrase(approvedBy?.User.Fullname.ToUpper(), bold));
             typeREcCell.HorizontalAlignment = Element.ALIGN_CENTER;
-            typeREcCell.Border = 0;
+            typeREcCell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             innertable.AddCell(typeREcCell);
 
             string witness = _report?.WitnessedBy?.ToUpper() ?? string.Empty;
 
             typeREcCell = new PdfPCell(new Phrase(witness, normal));
             typeREcCell.HorizontalAlignment = Element.ALIGN_CENTER;
-            typeREcCell.Border = 0;
+            typeREcCell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             innertable.AddCell(typeREcCell);
 
             typeREcCell = new PdfPCell(new Phrase(inspectedBy?.Roles?.Count > 0 ? inspectedBy?.Roles?.First()?.Name : string.Empty, normal));
             typeREcCell.HorizontalAlignment = Element.ALIGN_CENTER;
-            typeREcCell.Border = 0;
+            typeREcCell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             innertable.AddCell(typeREcCell);
 
             typeREcCell = new PdfPCell(new Phrase(evaluatedBy?.Roles?.Count > 0 ? evaluatedBy?.Roles?.First()?.Name : string.Empty, normal));
             typeREcCell.HorizontalAlignment = Element.ALIGN_CENTER;
-            typeREcCell.Border = 0;
+            typeREcCell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             innertable.AddCell(typeREcCell);
 
             typeREcCell = new PdfPCell(new Phrase(approvedBy?.Roles?.Count > 0 ? approvedBy?.Roles?.First()?.Name : string.Empty, normal));
             typeREcCell.HorizontalAlignment = Element.ALIGN_CENTER;
-            typeREcCell.Border = 0;
+            typeREcCell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             innertable.AddCell(typeREcCell);
 
             //add on last row
             typeREcCell = new PdfPCell(new Phrase("", normal));
             typeREcCell.HorizontalAlignment = Element.ALIGN_CENTER;
-            typeREcCell.Border = 0;
+            typeREcCell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             innertable.AddCell(typeREcCell);
 
             //add approval table with signatures
@@ -1595,7 +1594,7 @@ namespace SmartInfraredSystem
 
             //Empty cell
             img_cell = new PdfPCell();
-            img_cell.Border = 0;
+            img_cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             datatable.AddCell(img_cell);
 
             img_cell = new PdfPCell();
@@ -1615,7 +1614,7 @@ namespace SmartInfraredSystem
 
             //Empty cell
             img_cell = new PdfPCell();
-            img_cell.Border = 0;
+            img_cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             datatable.AddCell(img_cell);
 
             img_cell = new PdfPCell(new Phrase("Reference", content));
