@@ -673,21 +673,21 @@ namespace SmartInfraredSystem
         {
             var status = _record.RecordStatus.Where(x => x.Type == this._type).FirstOrDefault();
 
-            EnableControls(this.tabPage1, disable:true);
-            EnableControls(this.tabPage2, disable: true);
-            EnableControls(this.tableLayoutPanel2, disable: true);
+            EnableControls(this.tabPage1, enable:true);
+            EnableControls(this.tabPage2, enable: true);
+            EnableControls(this.tableLayoutPanel2, enable: true);
 
             if (status != null)
             {
                 CurrentStatus = status.Status;
                 // The checkbox shows checked for both Set and Approved.
                 this.approvalCheckbox.Checked = this.CurrentStatus == ReportStatus.Set || this.CurrentStatus == ReportStatus.Approved;
-                var disabled = CurrentStatus != ReportStatus.Approved;
+                var enabled = CurrentStatus != ReportStatus.Approved;
 
-                this.approvalCheckbox.Enabled = disabled;
-                EnableControls(this.tabPage1, disable:disabled);
-                EnableControls(this.tabPage2, disable: disabled);
-                EnableControls(this.tableLayoutPanel2, disable: disabled);
+                this.approvalCheckbox.Enabled = enabled;
+                EnableControls(this.tabPage1, enable:enabled);
+                EnableControls(this.tabPage2, enable: enabled);
+                EnableControls(this.tableLayoutPanel2, enable: enabled);
             }
             else
             {
@@ -701,42 +701,42 @@ namespace SmartInfraredSystem
         /// Only direct children are visited. Any other control type, such as a panel or
         /// TableLayoutPanel, just gets Enabled set, which also applies to everything inside it.
         /// </summary>
-        private void EnableControls(Control container, bool disable)
+        private void EnableControls(Control container, bool enable)
         {
             foreach (Control control in container.Controls)
             {
                 if (control is TextBox textBox)
                 {
-                    textBox.ReadOnly = !disable;
+                    textBox.ReadOnly = !enable;
                     continue;
                 }
                 else if (control is ComboBox comboBox)
                 {
-                    comboBox.Enabled = disable;
+                    comboBox.Enabled = enable;
                     continue;
                 }
                 else if (control is CheckBox checkBox)
                 {
-                    checkBox.Enabled = disable;
+                    checkBox.Enabled = enable;
                     continue;
                 }
                 else if (control is RadioButton radioButton)
                 {
-                    radioButton.Enabled = disable;
+                    radioButton.Enabled = enable;
                     continue;
                 }
                 else if (control is Button button)
                 {
-                    button.Enabled = disable;
+                    button.Enabled = enable;
                     continue;
                 }
                 else if (control is PictureBox picture)
                 {
-                    picture.Enabled = disable;
+                    picture.Enabled = enable;
                     continue;
                 }
 
-                control.Enabled = disable;
+                control.Enabled = enable;
             }
         }
 
