@@ -23,7 +23,7 @@ namespace SmartInfraredSystem
         private TaskCompletionSource<bool> loadedTaskCompletionSource;
 
         private BindingSource infraredReportBindingSource = new BindingSource();
-        private List<InfraredAnomaly> _anomallies;
+        private List<InfraredAnomaly> _anomalies;
         private melvinordbContext dbContext;
         private List<InfraredRecord> _records;
         private List<Customer> _customers;
@@ -41,8 +41,8 @@ namespace SmartInfraredSystem
 
             // Anomalies are read once, when the control is built. Rows added to the database later
             // do not show in the combo column.
-            _anomallies = dbContext.InfraredAnomalies.ToList();
-            AnomallyLabelCol.DataSource = _anomallies;
+            _anomalies = dbContext.InfraredAnomalies.ToList();
+            AnomallyLabelCol.DataSource = _anomalies;
             AnomallyLabelCol.DisplayMember = "Label";
             AnomallyLabelCol.ValueMember = "Id";
 
@@ -402,7 +402,7 @@ namespace SmartInfraredSystem
             if (string.IsNullOrEmpty(comboBoxValue)) return string.Empty;
 
             int id = int.Parse(comboBoxValue);
-            return _anomallies?.Where(x=>x.Id == id)?.FirstOrDefault()?.Stage;
+            return _anomalies?.Where(x=>x.Id == id)?.FirstOrDefault()?.Stage;
         }
 
         private void dataGridView2_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)

@@ -53,24 +53,24 @@ namespace SmartInfraredSystem
         public void Initialize()
         {
             List<InfraredRecord> records = InfraredRecord.GetRecords();
-            List<InfraredAnomaly> anomallies = _dbContext.InfraredAnomalies.ToList();
+            List<InfraredAnomaly> anomalies = _dbContext.InfraredAnomalies.ToList();
 
             // This entry exists only in the in-memory list and is never attached to a context, so
             // no SaveChanges call writes it.
-            anomallies.Insert(0, new InfraredAnomaly
+            anomalies.Insert(0, new InfraredAnomaly
             {
                 Id = 0,
                 Label = ""
             });
 
-            AnomalyCol.DataSource = anomallies;
+            AnomalyCol.DataSource = anomalies;
             AnomalyCol.ValueMember = "Id";
             AnomalyCol.DisplayMember = "Label";
             AnomalyCol.DataPropertyName = "AnomalyId";
 
             // Both combo columns share the same list instance, so they always offer the same
             // choices.
-            AnomalyCol2.DataSource = anomallies;
+            AnomalyCol2.DataSource = anomalies;
             AnomalyCol2.ValueMember = "Id";
             AnomalyCol2.DisplayMember = "Label";
             AnomalyCol2.DataPropertyName = "AnomalyId";
@@ -118,7 +118,7 @@ namespace SmartInfraredSystem
             this.ActionsCol.DataPropertyName = "CorrectiveActionsTaken";
         }
 
-        private void SetSummariesFrommReport(InfraredRecord record)
+        private void SetSummariesFromReport(InfraredRecord record)
         {
             dataGridView1.DataSource = null;
             _summariesFromReport.Clear();
@@ -152,14 +152,12 @@ namespace SmartInfraredSystem
 
                 // The first cell must hold an integer reference; int.Parse throws on null or
                 // non-numeric text.
-                InfraredRecord? record = await InfraredRecord.GetRecordDetails(int.Parse(row.Cells[0].Value?.ToString()));
-
-                _record = record;
+                _record = await InfraredRecord.GetRecordDetails(int.Parse(row.Cells[0].Value?.ToString()));
 
                 if (_record != null)
                 {
                     SetSummaries(_record);
-                    SetSummariesFrommReport(_record);
+                    SetSummariesFromReport(_record);
                 }
             }
         }
@@ -273,13 +271,11 @@ namespace SmartInfraredSystem
         {
         }
 
-        bool AreAllColumnsEmpty(DataGridViewRow dr)
+        bool AreAllColumnsEmpty(DataGridViewRow row)
         {
             // A null row counts as empty, so summaryDGV_CellEndEdit skips saving.
-            if (dr is null)
+            if (row is null)
                 return true;
-
-            DataGridViewRow row = dr;
 
             foreach (DataGridViewCell cell in row.Cells)
             {
