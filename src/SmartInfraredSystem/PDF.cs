@@ -51,11 +51,11 @@ namespace SmartInfraredSystem
             h2 = new iTextSharp.text.Font(f_cb, 11, iTextSharp.text.Font.NORMAL);
             normal = new iTextSharp.text.Font(f_cn, 8, iTextSharp.text.Font.NORMAL);
             underline = new iTextSharp.text.Font(f_cn, 8, iTextSharp.text.Font.UNDERLINE);
-            using (var rsDB = new melvinordbContext(Program.ConnectionString))
+            using (var context = new melvinordbContext(Program.ConnectionString))
             {
                 // The customer can be null when there is no match; PdfHeader then prints an empty
                 // name and no address.
-                _customer = rsDB.Customers.Where(x => x.Id == record.Customerid).FirstOrDefault();
+                _customer = context.Customers.Where(x => x.Id == record.Customerid).FirstOrDefault();
             }
         }
 

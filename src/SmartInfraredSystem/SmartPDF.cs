@@ -137,13 +137,11 @@ namespace SmartInfraredSystem
         /// </summary>
         public async Task InitiateRecord(InfraredRecord record)
         {
-            var dbrecord = await InfraredRecord.GetRecordDetails(record.Refno.Value);
-            _record = dbrecord;
+            _record = await InfraredRecord.GetRecordDetails(record.Refno.Value);
             using var context = new melvinordbContext(Program.ConnectionString);
             // The customer is looked up by the Customerid of the record passed in, not of the
             // reloaded record. Both normally refer to the same row.
-            var dbCustomer = await context.Customers.Where(x => x.Id == record.Customerid).FirstOrDefaultAsync();
-            _customer = dbCustomer;
+            _customer = await context.Customers.Where(x => x.Id == record.Customerid).FirstOrDefaultAsync();
         }
 
         /// <summary>
