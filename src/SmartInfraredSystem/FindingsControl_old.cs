@@ -720,12 +720,12 @@ namespace SmartInfraredSystem
             if (infraredReportBindingSource.Current != null)
             {
                 int foundIndex = 0;
-                dynamic value = ((dynamic)infraredReportBindingSource.Current).InspectedBy;
-                if (value == null)
+                dynamic inspectedBy = ((dynamic)infraredReportBindingSource.Current).InspectedBy;
+                if (inspectedBy == null)
                 {
                     return;
                 }
-                int userId = (int)value;
+                int userId = (int)inspectedBy;
                 var user = dbContext.Users.Where(x => x.Id == userId).FirstOrDefault();
                 if (user == null)
                 {
@@ -738,13 +738,13 @@ namespace SmartInfraredSystem
                     inspectorCombo.SelectedIndex = foundIndex;
                 }
 
-                dynamic value1 = ((dynamic)infraredReportBindingSource.Current).EvaluationBy;
+                dynamic evaluationBy = ((dynamic)infraredReportBindingSource.Current).EvaluationBy;
                 foundIndex = 0;
-                if (value1 == null)
+                if (evaluationBy == null)
                 {
                     return;
                 }
-                int reviewerId = (int)value1;
+                int reviewerId = (int)evaluationBy;
                 var reviewer = dbContext.Users.Where(x => x.Id == reviewerId).FirstOrDefault();
                 if(reviewer == null)
                 {
